@@ -1,7 +1,6 @@
 using System;
 using Communication;
 using Data;
-using StatusMessage;
 
 namespace Command
 {

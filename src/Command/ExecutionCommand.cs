@@ -1,6 +1,5 @@
 using System;
 using Communication;
-using StatusMessage;
 
 namespace Command
 {

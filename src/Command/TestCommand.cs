@@ -101,7 +101,7 @@ namespace Command
                             // Any status other than a normal run or an open error counts as an
                             // unfinished run, and its test waveform is shown as flat zeros.
                             if (TestData.JudgmentData.MeasurementStatus !=
-                                DataBase.MEASUREMENT_STATUS.EXECUTED_NORMAL &&
+                                DataBase.MEASUREMENT_STATUS.NORMAL &&
                                 TestData.JudgmentData.MeasurementStatus !=
                                 DataBase.MEASUREMENT_STATUS.OPEN_ERROR)
                             {
@@ -120,7 +120,7 @@ namespace Command
                             if (conditionCommand.ConditionData.DischargeLicense ==
                                 DataBase.OFF_ON_SWITCH.ON &&
                                 conditionCommand.ConditionData.DischargeEnable !=
-                                DataBase.OFF_ON_SWITCH.OFF)
+                                DataBase.OFF_FIXED_AUTO_SWITCH.OFF)
                             {
                                 if (waveformCommand.ReceiveDischarge(waveformCommand))
                                 {
@@ -131,7 +131,7 @@ namespace Command
                                     // The same rule for unfinished runs zeroes the discharge
                                     // waveform too.
                                     if (TestData.JudgmentData.MeasurementStatus !=
-                                        DataBase.MEASUREMENT_STATUS.EXECUTED_NORMAL &&
+                                        DataBase.MEASUREMENT_STATUS.NORMAL &&
                                         TestData.JudgmentData.MeasurementStatus !=
                                         DataBase.MEASUREMENT_STATUS.OPEN_ERROR)
                                     {

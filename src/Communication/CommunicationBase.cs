@@ -362,7 +362,7 @@ namespace Communication
         /// the current terminator. The terminator is removed from receiveData. Timing starts only
         /// after a successful send.
         /// </summary>
-        public virtual bool SendAndReceive(string sendData, ref string receiveData, int receiveTimeout)
+        public virtual bool SendAndReceive(string sendData, ref string receiveData, int receiveTimeout = TimeoutDefault)
         {
             Stopwatch timer = new Stopwatch();
             StringBuilder sbReceiveData = new StringBuilder();

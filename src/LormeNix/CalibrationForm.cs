@@ -1,7 +1,7 @@
 using System;
-using cd = LormeNix.Data.DataBase;
+using cd = Data.DataBase;
 using System.Windows.Forms;
-using LormeNix.Component;
+using Component;
 
 namespace LormeNix
 {

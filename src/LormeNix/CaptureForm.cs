@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using cs = LormeNix.Communication;
-using g = LormeNix.General;
+using cs = Communication;
+using g = General;
 using System.Windows.Forms;
-using LormeNix.Component;
+using Component;
 
 namespace LormeNix
 {

@@ -12,12 +12,12 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.IO;
 using System.Xml.Serialization;
 
-using LormeNix.General;
-using LormeNix.Data;
+using General;
+using Data;
 using Communication;
-using LormeNix.Command;
+using Command;
 
-using LormeNix.Component;
+using Component;
 
 #endregion
 
@@ -2002,14 +2002,14 @@ namespace LormeNix
                 bool referenceVoltageDisplay, pulseVoltageDisplay, pulseDischargeDisplay;
 
                 // 標準波形の表示制御
-                referenceVoltageDisplay = (testData.GraphData.ReferenceSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+                referenceVoltageDisplay = (testData.GraphData.ReferenceSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
 
                 // 測定波形の表示制御
-                pulseVoltageDisplay = (testData.GraphData.TestSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+                pulseVoltageDisplay = (testData.GraphData.TestSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
                 Color pulseVoltageWaveformColor = testData.GraphData.TestSetting.DataColor;
 
                 // 放電波形の表示制御
-                pulseDischargeDisplay = (testData.ConditionData.DischargeLicense == DataBase.OFF_ON_SWITCH.ON) && (testData.ConditionData.DischargeEnable != DataBase.OFF_FIXED_AUTO_SWITCH.OFF) && (testData.GraphData.DischargeSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+                pulseDischargeDisplay = (testData.ConditionData.DischargeLicense == DataBase.OFF_ON_SWITCH.ON) && (testData.ConditionData.DischargeEnable != DataBase.OFF_FIXED_AUTO_SWITCH.OFF) && (testData.GraphData.DischargeSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
                 Color pulseDischargeWaveformColor = testData.GraphData.DischargeSetting.DataColor;
 
                 // 凡例を作成
@@ -2219,7 +2219,7 @@ namespace LormeNix
                 this.lcrcChart.Series[0].Color = testData.GraphData.LcrcSetting.DataColor;
                 // Points are added even while the series is hidden. UpdateLcrcGraph can therefore
                 // show them later without re-reading TestData.
-                this.lcrcChart.Series[0].Enabled = (testData.GraphData.LcrcSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+                this.lcrcChart.Series[0].Enabled = (testData.GraphData.LcrcSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
 
                 // 取得したLCRCデータが表示上限範囲外の場合
                 double loXDisplay = testData.LcrcRangeData.LoX;
@@ -2888,14 +2888,14 @@ namespace LormeNix
             bool referenceVoltageDisplay, pulseVoltageDisplay, pulseDischargeDisplay;
 
             // 標準波形の表示制御
-            referenceVoltageDisplay = (testData.GraphData.ReferenceSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+            referenceVoltageDisplay = (testData.GraphData.ReferenceSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
 
             // 測定波形の表示制御
-            pulseVoltageDisplay = (testData.GraphData.TestSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+            pulseVoltageDisplay = (testData.GraphData.TestSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
             Color pulseVoltageWaveformColor = testData.GraphData.TestSetting.DataColor;
 
             // 放電波形の表示制御
-            pulseDischargeDisplay = (testData.ConditionData.DischargeLicense == DataBase.OFF_ON_SWITCH.ON) && (testData.ConditionData.DischargeEnable != DataBase.OFF_FIXED_AUTO_SWITCH.OFF) && (testData.GraphData.DischargeSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+            pulseDischargeDisplay = (testData.ConditionData.DischargeLicense == DataBase.OFF_ON_SWITCH.ON) && (testData.ConditionData.DischargeEnable != DataBase.OFF_FIXED_AUTO_SWITCH.OFF) && (testData.GraphData.DischargeSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
             Color pulseDischargeWaveformColor = testData.GraphData.DischargeSetting.DataColor;
 
             // 凡例を作成
@@ -2925,7 +2925,7 @@ namespace LormeNix
         private void UpdateLcrcGraph(TestData testData)
         {            
             this.lcrcChart.Series[0].Color = testData.GraphData.LcrcSetting.DataColor;
-            this.lcrcChart.Series[0].Enabled = (testData.GraphData.LcrcSetting.DataShow == DataBase.ENABLE_DISABLE_SWITCH.ENABLE);
+            this.lcrcChart.Series[0].Enabled = (testData.GraphData.LcrcSetting.DataShow == GraphData.SHOW_HIDE_SWITCH.SHOW);
         }
 
         /// <summary>
@@ -3075,17 +3075,18 @@ namespace LormeNix
 
             // 拡張子ごとに処理
             string pathname = saveFileDialog.FileName;
-            // Jpeg is used unless the chosen filter index matches a case below.
+            // FilterIndex counts from 1 (BMP, PNG, JPEG as FilterImageFile lists them); Jpeg is used
+            // unless the chosen filter index matches a case below.
             ChartImageFormat chartImageFormat = ChartImageFormat.Jpeg;
             if (tabIndex == 0 || tabIndex == 1)
             {
                 switch (saveFileDialog.FilterIndex)
                 {
-                    case 0:
+                    case 1:
                         chartImageFormat = ChartImageFormat.Bmp;
                         break;
 
-                    case 1:
+                    case 2:
                         chartImageFormat = ChartImageFormat.Png;
                         break;
                 }

@@ -1,5 +1,5 @@
-using LormeNix.Command;
-using LormeNix.General;
+using Command;
+using General;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

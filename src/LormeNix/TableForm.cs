@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using LormeNix.General;
+using General;
 
 namespace LormeNix
 {
