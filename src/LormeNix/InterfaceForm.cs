@@ -110,6 +110,13 @@ namespace LormeNix
 
             //コントロールの制御
             SetupControlEnable();
+
+            // A radio button that gets the first focus checks itself, which would turn a setting
+            // with no interface chosen (NONE) into RS-232C; so focus starts on OK then.
+            if (SelectedInterfaceType() == CommunicationBase.INTERFACE_TYPE.NONE)
+            {
+                this.ActiveControl = this.okButton;
+            }
         }
 
         /// <summary>

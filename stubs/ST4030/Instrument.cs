@@ -96,7 +96,7 @@ namespace StandIn
         public bool CalibrationValid = true;
         public string CalibrationType = "";
 
-        /// <summary>Every command line received, in order (lock Sync to read).</summary>
+        /// <summary>Command lines received, in order; the last 10000 or more (lock Sync to read).</summary>
         public readonly List<string> Received = new List<string>();
 
         readonly List<Cmd> commands = new List<Cmd>();
@@ -159,14 +159,14 @@ namespace StandIn
             if (query && header.Equals("*OPC", StringComparison.OrdinalIgnoreCase))
             {
                 DateTime until;
-                lock (Sync) { Received.Add(line); until = BusyUntil; }
+                lock (Sync) { Log(line); until = BusyUntil; }
                 var wait = until - DateTime.UtcNow;
                 if (wait > TimeSpan.Zero) Thread.Sleep(wait);
                 lock (Sync) return "1";
             }
             lock (Sync)
             {
-                Received.Add(line);
+                Log(line);
                 try
                 {
                     if (header.StartsWith("*"))
@@ -191,6 +191,12 @@ namespace StandIn
         }
 
         Session current;   // the connection of the command being run (under Sync)
+
+        void Log(string line)
+        {
+            if (Received.Count >= 20000) Received.RemoveRange(0, 10000);   // keep a long-running server small
+            Received.Add(line);
+        }
 
         /// <summary>Text of the last error (for logging).</summary>
         public string LastError = "";

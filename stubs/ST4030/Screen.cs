@@ -55,10 +55,13 @@ namespace StandIn
         {
             if (v == null || v.Length == 0 || voltage <= 0) return;
             int mid = 20 + (Height - 20) / 2, half = (Height - 20) / 2 - 2;
+            int last = mid;
             for (int x = 0; x < Width; x++)
             {
                 double value = v[(int)((long)x * (v.Length - 1) / (Width - 1))];
-                set(x, mid - (int)Math.Round(value / (1.5 * voltage) * half), r, g, b);
+                int y = mid - (int)Math.Max(-half, Math.Min(half, Math.Round(value / (1.5 * voltage) * half)));
+                for (int k = Math.Min(y, x == 0 ? y : last); k <= Math.Max(y, x == 0 ? y : last); k++) set(x, k, r, g, b);
+                last = y;
             }
         }
     }

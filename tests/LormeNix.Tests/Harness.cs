@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Communication;
+using StandIn;
+
+namespace LormeNix.Tests
+{
+    /// <summary>
+    /// Runs the program's own handlers the way its window does, and answers the modal dialogs
+    /// they open from a UI timer (the message boxes are closed and their texts kept).
+    /// </summary>
+    internal sealed class Harness : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private Action<Form> fileDialogAnswer;
+
+        public StandInServer Server { get; private set; }
+        public MainForm Main { get; private set; }
+        public List<string> Messages { get; } = new List<string>();
+
+        public Harness(bool license = true, CommunicationBase.INTERFACE_TYPE interfaceType = CommunicationBase.INTERFACE_TYPE.LAN)
+        {
+            Server = new StandInServer(0, 0, license);
+            Server.Instrument.RunMilliseconds = 50;
+            Server.Start();
+            Environment.SetEnvironmentVariable("LORMENIX_GPIB_STANDIN", "127.0.0.1:" + Server.GpibPort);
+            Program.ApplicationVariable.ApplicationSetting = new ApplicationSetting
+            {
+                InterfaceType = interfaceType,
+                LanIpAddress = IPAddress.Loopback,
+                LanPortNumber = Server.LanPort
+            };
+            timer.Tick += Answer;
+            timer.Start();
+            Main = new MainForm();
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers the next dialog of type T with the given action.</summary>
+        public void When<T>(Action<T> action) where T : Form
+        {
+            answers[typeof(T)] = form => action((T)form);
+        }
+
+        /// <summary>Answers the next file dialog with the given path and file type (counted from 1).</summary>
+        public void WhenFileDialog(string pathname, int filterIndex = 1)
+        {
+            fileDialogAnswer = form =>
+            {
+                var combos = form.Controls.OfType<ComboBox>().ToList();
+                combos[0].SelectedIndex = filterIndex - 1;
+                combos[1].Text = pathname;
+                form.Controls.OfType<Button>().ElementAt(1).PerformClick();
+            };
+        }
+
+        /// <summary>Calls a private member of the main window (an event handler, a save or load).</summary>
+        public object Call(string name, params object[] arguments)
+        {
+            return Call(Main, name, arguments);
+        }
+
+        public static object Call(object target, string name, params object[] arguments)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, arguments);
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            var type = target.GetType();
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var field = type.GetField(name, flags);
+            return (T)(field != null ? field.GetValue(target) : type.GetProperty(name, flags).GetValue(target));
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        private void Answer(object sender, EventArgs e)
+        {
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add(Get<string>(form, "msgbox_text"));
+                    form.Close();
+                }
+                else if (form.GetType().Name == "DialogForm" && fileDialogAnswer != null && answered.Add(form))
+                {
+                    var answer = fileDialogAnswer;
+                    fileDialogAnswer = null;
+                    answer(form);
+                }
+                else if (answers.ContainsKey(form.GetType()) && answered.Add(form))
+                {
+                    answers[form.GetType()](form);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            Main.Close();
+            Main.Dispose();
+            Server.Dispose();
+        }
+    }
+}

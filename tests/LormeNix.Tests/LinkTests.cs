@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Communication;
+using Data;
+using Xunit;
+
+namespace LormeNix.Tests
+{
+    /// <summary>
+    /// The serial, USB and GPIB links reach the instrument stand-in: a test run over each of the
+    /// program's interface choices, and the Contec GPIB link class answering *IDN?.
+    /// </summary>
+    [Collection("UI")]
+    public class LinkTests
+    {
+        [Theory]
+        [InlineData(CommunicationBase.INTERFACE_TYPE.RS232C)]
+        [InlineData(CommunicationBase.INTERFACE_TYPE.USB)]
+        [InlineData(CommunicationBase.INTERFACE_TYPE.GPIB)]
+        public void TestRunWorksOverEachInterface(CommunicationBase.INTERFACE_TYPE interfaceType)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var saved = Environment.CurrentDirectory;
+            Process socat = null;
+            using (var harness = new Harness(true, interfaceType))
+            {
+                try
+                {
+                    if (interfaceType != CommunicationBase.INTERFACE_TYPE.GPIB)
+                    {
+                        // socat joins a pty named COM3 in the working directory to the stand-in.
+                        socat = Process.Start("socat", "pty,link=" + Path.Combine(folder, "COM3") + ",raw,echo=0 tcp:127.0.0.1:" + harness.Server.LanPort);
+                        for (int wait = 0; wait < 50 && !File.Exists(Path.Combine(folder, "COM3")); wait++)
+                        {
+                            Thread.Sleep(100);
+                        }
+                        Environment.CurrentDirectory = folder;
+                        Program.ApplicationVariable.ApplicationSetting.Rs232cPortName = "COM3";
+                        Program.ApplicationVariable.ApplicationSetting.UsbPortName = "USB Serial Port (COM3)";
+                    }
+                    harness.Call("TestButton_Click", null, EventArgs.Empty);
+
+                    Assert.Empty(harness.Messages);
+                    var testData = Harness.Get<TestData>(harness.Main, "TestData");
+                    Assert.Equal(harness.Server.Instrument.AppliedPulses, testData.TestVoltageData.Count);
+                    Assert.Equal(DataBase.OVERALL_JUDGE_RESULT.PASS, testData.JudgmentData.OverallResult);
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = saved;
+                    if (socat != null && !socat.HasExited)
+                    {
+                        socat.Kill();
+                    }
+                }
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ContecGpibLinkAnswersIdentify()
+        {
+            using (var server = new StandIn.StandInServer(0, 0))
+            {
+                server.Start();
+                Environment.SetEnvironmentVariable("LORMENIX_GPIB_STANDIN", "127.0.0.1:" + server.GpibPort);
+                var link = new CommunicationContecGpib(CommunicationBase.INTERFACE_TYPE.GPIB, CommunicationBase.TERMINATOR_TYPE.LF,
+                    CommunicationBase.TERMINATION_METHOD.EOI, 1);
+                Assert.True(link.Open());
+                var reply = "";
+                Assert.True(link.SendAndReceive("*IDN?", ref reply));
+                Assert.Equal("ST4030", reply.Split(',')[1]);
+                link.Close();
+            }
+        }
+    }
+}
