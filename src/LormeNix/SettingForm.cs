@@ -338,8 +338,9 @@ namespace LormeNix
         private void NumericUpDown_ValueChanged(object sender, EventArgs e)
         {
             // A form that is not yet shown cannot take focus. Values assigned while Load binds and
-            // initialises the controls therefore never reach this handler.
-            if (this.CanFocus == false)
+            // initialises the controls therefore never reach this handler. Mono reports CanFocus
+            // during Load too, so an unbound sampling range also marks that time.
+            if (this.CanFocus == false || samplingRangeComboBox.SelectedIndex < 0)
             {
                 // フォーカスのないフォームで発生させない
                 return;

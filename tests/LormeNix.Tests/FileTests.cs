@@ -58,9 +58,10 @@ namespace LormeNix.Tests
             {
                 harness.Call("TestButton_Click", null, EventArgs.Empty);
                 var kinds = new[] { "BM", "\x89PNG", "\xFF\xD8" };
+                var extensions = new[] { ".bmp", ".png", ".jpg" };
                 for (int filterIndex = 1; filterIndex <= 3; filterIndex++)
                 {
-                    var image = Path.Combine(folder, "wave" + filterIndex);
+                    var image = Path.Combine(folder, "wave" + extensions[filterIndex - 1]);
                     harness.WhenFileDialog(image, filterIndex);
                     harness.Call("SaveTabPageData", 0);
                     var head = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(image).Take(kinds[filterIndex - 1].Length).ToArray());

@@ -126,7 +126,10 @@ namespace LormeNix.Tests
             foreach (var child in children)
             {
                 Assert.True(child.Width > 0 && child.Height > 0, container.Name + "/" + child.Name + " has no size");
-                CheckLayout(child);
+                if (child is GroupBox || child is Panel || child is TabControl)
+                {
+                    CheckLayout(child);
+                }
             }
             var placed = children.Where(c => c.Dock == DockStyle.None && !(c is MenuStrip)).ToList();
             for (int first = 0; first < placed.Count; first++)

@@ -99,11 +99,12 @@ namespace LormeNix.Tests
                 {
                     var answer = fileDialogAnswer;
                     fileDialogAnswer = null;
-                    answer(form);
+                    form.BeginInvoke(answer, form);
                 }
                 else if (answers.ContainsKey(form.GetType()) && answered.Add(form))
                 {
-                    answers[form.GetType()](form);
+                    // Posted, so that a message box the answer opens is closed by the next tick.
+                    form.BeginInvoke(answers[form.GetType()], form);
                 }
             }
         }
