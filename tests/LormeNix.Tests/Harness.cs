@@ -101,12 +101,19 @@ namespace LormeNix.Tests
                     fileDialogAnswer = null;
                     form.BeginInvoke(answer, form);
                 }
-                else if (answers.ContainsKey(form.GetType()) && answered.Add(form))
+                else if (answers.ContainsKey(form.GetType()) && Idle(form) && answered.Add(form))
                 {
                     // Posted, so that a message box the answer opens is closed by the next tick.
                     form.BeginInvoke(answers[form.GetType()], form);
                 }
             }
+        }
+
+        /// <summary>A dialog that reads the instrument when shown is ready once it is back to IDLE.</summary>
+        private static bool Idle(Form form)
+        {
+            var state = form.GetType().GetField("ExecutionState", BindingFlags.Instance | BindingFlags.NonPublic);
+            return state == null || state.GetValue(form).ToString() == "IDLE";
         }
 
         public void Dispose()

@@ -133,5 +133,30 @@ namespace LormeNix.Tests
                 Assert.Equal(new[] { Resources.VoltageCalibrationSuccess, Resources.VoltageCalibrationFailure }, harness.Messages);
             }
         }
+
+        [Fact]
+        public void ScreenCaptureSavesTheInstrumentScreenAsABitmap()
+        {
+            var pathname = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".bmp");
+            using (var harness = new Harness())
+            {
+                harness.When<CaptureForm>(form =>
+                {
+                    Harness.Get<TextBox>(form, "filenameTextBox").Text = "screen";
+                    harness.WhenFileDialog(pathname);
+                    Harness.Click(form, "saveButton");
+                    Harness.Click(form, "closeButton");
+                });
+                harness.Call("ScreenCaptureToolStripMenuItem_Click", null, System.EventArgs.Empty);
+
+                Assert.Equal(new[] { Resources.ImageAcquireSuccess }, harness.Messages);
+                using (var image = Image.FromFile(pathname))
+                {
+                    Assert.True(image.Width > 0 && image.Height > 0);
+                }
+                Assert.Equal((byte)'B', System.IO.File.ReadAllBytes(pathname)[0]);
+            }
+            System.IO.File.Delete(pathname);
+        }
     }
 }
