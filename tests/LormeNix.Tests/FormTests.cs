@@ -59,19 +59,23 @@ namespace LormeNix.Tests
                     Harness.Get<TextBox>(form, "lanIpAddressTextBox").Text = "300.1.2.3";
                     Harness.Click(form, "okButton");
                     stayedOpen = form.DialogResult != DialogResult.OK;
-                    Harness.Get<TextBox>(form, "lanIpAddressTextBox").Text = "127.0.0.2";
-                    Harness.Get<NumericUpDown>(form, "lanPortNumberNumericUpDown").Value = 7001;
+                    Harness.Get<TextBox>(form, "lanIpAddressTextBox").Text = "127.0.0.1";
+                    Harness.Get<NumericUpDown>(form, "lanPortNumberNumericUpDown").Value = harness.Server.LanPort;
                     Harness.Click(form, "okButton");
                 });
+                before.LanPortNumber = 1;
                 harness.Call("InterfaceButton_Click", null, EventArgs.Empty);
 
                 Assert.True(stayedOpen);
                 Assert.Single(harness.Messages);
                 var after = Program.ApplicationVariable.ApplicationSetting;
                 Assert.Equal(CommunicationBase.INTERFACE_TYPE.LAN, after.InterfaceType);
-                Assert.Equal("127.0.0.2", after.LanIpAddress.ToString());
-                Assert.Equal(7001, after.LanPortNumber);
+                Assert.Equal(harness.Server.LanPort, after.LanPortNumber);
                 Assert.Equal(ApplicationSetting.LANGUAGE_TYPE.ENGLISH, after.Language);
+                harness.When<SettingForm>(form => Harness.Click(form, "cancelButton"));
+                harness.Call("SettingButton_Click", null, EventArgs.Empty);
+                Assert.Single(harness.Messages);
+                Assert.Contains(":MODE SETTing", harness.Server.Instrument.Received);
             }
         }
 

@@ -62,6 +62,8 @@ namespace LormeNix.Tests
                 Assert.All(rows, row => Assert.Equal(Resources.JudgeResultIn, row.SubItems[5].Text));
                 Assert.All(rows, row => Assert.Equal(Color.GreenYellow, row.BackColor));
                 Assert.Equal(points, Harness.Get<DataGridView>(harness.Main, "voltageValueGridView").RowCount);
+                var lcrc = Harness.Get<System.Windows.Forms.DataVisualization.Charting.Chart>(harness.Main, "lcrcChart");
+                Assert.Equal(pulses, lcrc.Series[0].Points.Count);
             }
         }
 
