@@ -103,6 +103,34 @@ namespace LormeNix.Tests
         }
 
         [Fact]
+        public void GraphSettingsHideTheChosenWaveformsAndAboutShowsTheVersion()
+        {
+            using (var harness = new Harness())
+            {
+                harness.Call("TestButton_Click", null, EventArgs.Empty);
+                harness.When<GraphForm>(form =>
+                {
+                    Harness.Get<ComboBox>(form, "testWaveformShowComboBox").SelectedIndex = 1;
+                    Harness.Click(form, "okButton");
+                });
+                harness.Call("SetupGraphToolStripMenuItem_Click", null, EventArgs.Empty);
+                var chart = Harness.Get<System.Windows.Forms.DataVisualization.Charting.Chart>(harness.Main, "waveformChart");
+                Assert.True(chart.Series[32].Enabled);
+                Assert.False(chart.Series[33].Enabled);
+
+                var version = "";
+                harness.When<VersionForm>(form =>
+                {
+                    version = Harness.Get<Label>(form, "versionLabel").Text;
+                    Harness.Click(form, "okButton");
+                });
+                harness.Call("AboutToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(Resources.Version + " 1.0.0", version);
+                Assert.Empty(harness.Messages);
+            }
+        }
+
+        [Fact]
         public void TextsComeInJapaneseAndEnglish()
         {
             try
