@@ -147,8 +147,9 @@ namespace LormeNix
                 return;
             }
 
-            // Language and any field not shown here pass through unchanged.
-            ApplicationSetting setting = CopySetting(this.editSetting);
+            // editSetting is already the form's own copy, so it is edited in place; Language and any
+            // field not shown here pass through unchanged.
+            ApplicationSetting setting = this.editSetting;
             setting.InterfaceType = SelectedInterfaceType();
             setting.Rs232cPortName = this.rs232cPortNameComboBox.Text.Trim();
             if (this.rs232cSpeedComboBox.SelectedItem != null)
@@ -164,7 +165,6 @@ namespace LormeNix
             }
             setting.LanPortNumber = (int)this.lanPortNumberNumericUpDown.Value;
 
-            this.editSetting = setting;
             this.DialogResult = DialogResult.OK;
         }
 
