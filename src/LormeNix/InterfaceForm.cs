@@ -30,8 +30,8 @@ namespace LormeNix
         /// </summary>
         /// <remarks>
         /// The caller hands in the live setting, so the setter keeps a copy and only that copy is
-        /// edited. After OK the getter returns a new object holding the edited values; after
-        /// Cancel the caller's object is untouched.
+        /// edited. After OK the getter returns that copy, holding the edited values; after Cancel
+        /// the caller's object is untouched.
         /// </remarks>
         public ApplicationSetting ApplicationSetting
         {
