@@ -2,7 +2,7 @@
  * The serial line here is a socat pty (socat pty,link=COM3,raw,echo=0 tcp:127.0.0.1:6866), and a
  * pty refuses the modem-line ioctls (ENOTTY) that Mono's SerialPort.Open uses to set DTR/RTS.
  * Preloaded (LD_PRELOAD=.../libmodemlines.so), this wraps ioctl: when the real call fails for
- * TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC it answers success, TIOCMGET giving all lines asserted.
+ * TIOCMGET or TIOCMSET (all that Mono asks) it answers success, TIOCMGET giving all lines set.
  * Build: gcc -shared -fPIC -o libmodemlines.so modemlines.c -ldl */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -20,7 +20,7 @@ int ioctl(int fd, unsigned long request, ...)
     if (!real_ioctl)
         real_ioctl = (int (*)(int, unsigned long, void *))dlsym(RTLD_NEXT, "ioctl");
     int saved = errno, result = real_ioctl(fd, request, arg);
-    if (result == -1 && (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
+    if (result == -1 && (request == TIOCMGET || request == TIOCMSET)) {
         if (request == TIOCMGET && arg)
             *(int *)arg = TIOCM_DTR | TIOCM_RTS | TIOCM_CTS | TIOCM_DSR | TIOCM_CD;
         errno = saved;
