@@ -1,6 +1,6 @@
 // Stand-in for the ST4030 / ST4030A impulse winding tester, a device that can't be had here.
 // This file holds the instrument state and the command table: every reply is made from that state
-// (only *IDN? is fixed). See ../../../shared/PROTOCOL.md for what the program sends.
+// (only *IDN? and :TRANsmit:TERMinator? are fixed). The commands are those that src/Command sends.
 //
 // Judgment queries (the program's JudgmentCommand sends each one, then *ESR?):
 //   :FETCh:STATus?           -> 0..7 measurement status (0 normal, 1 unmeasured = no valid run)
@@ -42,19 +42,6 @@ namespace StandIn
         public int Begin = 1, End = 1001;
     }
 
-    /// <summary>Per-connection state: the face (LAN or GPIB) and the terminator code.</summary>
-    public sealed class Session
-    {
-        public readonly bool Gpib;
-        public int TerminatorCode;
-        public Session(bool gpib) { Gpib = gpib; }
-        /// <summary>Reply terminator, as MainForm.GetResponseTerminator reads the code.</summary>
-        public string Terminator
-        {
-            get { return Gpib ? (TerminatorCode == 0 ? "\n" : "\r\n") : (TerminatorCode == 0 ? "\r\n" : "\r"); }
-        }
-    }
-
     public sealed partial class Instrument
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
@@ -69,15 +56,13 @@ namespace StandIn
         public readonly bool License;
         public string Serial = "SN0001234", Version = "1.02.00";
         public int Esr;
-        public bool Header, FormatLong = true;
-        public string Mode = "GENeral";
 
-        // Measurement conditions (set by *RST / the constructor in Defaults())
+        // Measurement conditions (set by the constructor in Defaults())
         public double Voltage, Period, TriggerDelay;
         public int AppliedPulses, DegaussPulses, Range, RecordLength;
         public bool SampleAuto;
         public JudgeSetting Area, Diff, Flutter, Laplacian;
-        public bool LcrcOn, LcrcEnable, LcrcExtraRange;
+        public bool LcrcOn, LcrcEnable;
         public double[] LcrcArea;
         public string Discharge;          // OFF | FIXED | AUTO
         public bool DischargeEnable;
@@ -103,7 +88,6 @@ namespace StandIn
 
         sealed class Cmd
         {
-            public string Canon;
             public string[] Nodes;
             public Func<string[], object> Query;
             public Action<string[]> Set;
@@ -124,7 +108,7 @@ namespace StandIn
 
         public double MaximumVoltage { get { return Model == "ST4030" ? 3300.0 : 4200.0; } }
 
-        /// <summary>Power-on / *RST conditions: inside the dialog ranges; a run with them passes.</summary>
+        /// <summary>Power-on conditions: inside the dialog ranges; a run with them passes.</summary>
         public void Defaults()
         {
             Voltage = 1000; AppliedPulses = 3; DegaussPulses = 0; Period = 0.1; Range = 3;
@@ -133,7 +117,7 @@ namespace StandIn
             Diff = new JudgeSetting { Limit = 10.0 };
             Flutter = new JudgeSetting { Limit = 100 };
             Laplacian = new JudgeSetting { Limit = 1000 };
-            LcrcOn = true; LcrcEnable = true; LcrcExtraRange = false;
+            LcrcOn = true; LcrcEnable = true;
             LcrcArea = new[] { -0.5, -0.5, 0.5, -0.5, 0.5, 0.5, -0.5, 0.5 };
             Discharge = "FIXED"; DischargeEnable = true;
             DischargeFixedLimit = 10; DischargeAutoLimit = 10; DischargeDataLength = 1001;
@@ -145,7 +129,7 @@ namespace StandIn
         /// Runs one command line. Returns null (no reply), a string (text reply, no terminator) or a
         /// byte[] (binary block, no terminator). Errors set *ESR? bits and give no reply.
         /// </summary>
-        public object Execute(string line, Session session)
+        public object Execute(string line)
         {
             line = line.Trim();
             if (line.Length == 0) return null;
@@ -170,27 +154,20 @@ namespace StandIn
                 try
                 {
                     if (header.StartsWith("*"))
-                        return Common(header.ToUpperInvariant(), query, args, session);
+                        return Common(header.ToUpperInvariant(), query, args);
                     var cmd = Find(header);
                     if (cmd == null || (query ? cmd.Query == null : cmd.Set == null))
                         throw new ScpiException(ScpiException.Command, "undefined header " + header);
-                    current = session ?? new Session(false);
                     if (!query) { cmd.Set(args); return null; }
-                    object reply = cmd.Query(args);
-                    if (Header && reply is string)
-                        reply = HeaderText(cmd) + " " + reply;
-                    return reply;
+                    return cmd.Query(args);
                 }
                 catch (ScpiException e)
                 {
                     Esr |= e.Bit;
-                    LastError = e.Message;
                     return null;
                 }
             }
         }
-
-        Session current;   // the connection of the command being run (under Sync)
 
         void Log(string line)
         {
@@ -198,18 +175,11 @@ namespace StandIn
             Received.Add(line);
         }
 
-        /// <summary>Text of the last error (for logging).</summary>
-        public string LastError = "";
-
-        object Common(string h, bool query, string[] a, Session s)
+        object Common(string h, bool query, string[] a)
         {
             if (query && h == "*IDN") return "BRILAVEL," + Model + "," + Serial + "," + Version;
             if (query && h == "*ESR") { int v = Esr; Esr = 0; return v.ToString(Inv); }
             if (!query && h == "*TRG") { NoArgs(a); Run(); return null; }
-            if (!query && h == "*CLS") { NoArgs(a); Esr = 0; return null; }
-            if (!query && h == "*RST") { NoArgs(a); Defaults(); return null; }
-            if (!query && h == "*OPC") { NoArgs(a); Esr |= 0x01; return null; }
-            if (!query && h == "*WAI") return null;
             throw new ScpiException(ScpiException.Command, "undefined common command " + h);
         }
 
@@ -237,11 +207,6 @@ namespace StandIn
         static string Short(string mnemonic)
         {
             return new string(mnemonic.Where(ch => char.IsUpper(ch) || char.IsDigit(ch)).ToArray());
-        }
-
-        string HeaderText(Cmd c)
-        {
-            return ":" + string.Join(":", c.Nodes.Select(n => FormatLong ? n.ToUpperInvariant() : Short(n)));
         }
 
         // ------------------------------------------------------------------ argument helpers
@@ -299,7 +264,7 @@ namespace StandIn
 
         void Add(string canon, Func<string[], object> query, Action<string[]> set)
         {
-            commands.Add(new Cmd { Canon = canon, Nodes = canon.Substring(1).Split(':'), Query = query, Set = set });
+            commands.Add(new Cmd { Nodes = canon.Substring(1).Split(':'), Query = query, Set = set });
         }
 
         void AddQ(string canon, Func<object> query) { Add(canon, a => { NoArgs(a); return query(); }, null); }
@@ -357,10 +322,11 @@ namespace StandIn
 
         void Register()
         {
-            AddSwitch(":HEADer", () => Header, v => Header = v);
-            AddInt(":TRANsmit:TERMinator", 0, 1, () => current.TerminatorCode, v => current.TerminatorCode = v);
-            AddSwitch(":FORMat:LONG", () => FormatLong, v => FormatLong = v);
-            Add(":MODE", a => { NoArgs(a); return Mode; }, a => { Count(a, 1); Mode = Enum(a[0], "SETTing", "GENeral"); });
+            // The program only sets these (headers off, short form), which change no reply here.
+            Add(":HEADer", null, a => { Count(a, 1); Bool(a[0]); });
+            Add(":FORMat:LONG", null, a => { Count(a, 1); Bool(a[0]); });
+            AddQ(":TRANsmit:TERMinator", () => "0");   // code 0: replies end in CR LF (LAN) or LF (GPIB)
+            Add(":MODE", null, a => { Count(a, 1); Enum(a[0], "SETTing", "GENeral"); });
             Add(":SYSTem:LICense", a => { Count(a, 1); Enum(a[0], "ST9000"); return OnOff(License); }, null);
 
             Add(":TABLe:SELect", a => { NoArgs(a); return I(TableSelected); },
@@ -384,7 +350,6 @@ namespace StandIn
 
             AddSwitch(":LCRC", () => LcrcOn, v => LcrcOn = v);
             AddSwitch(":LCRC:ENABle", () => LcrcEnable, v => LcrcEnable = v);
-            AddSwitch(":LCRC:EXTRa:RANGe", () => LcrcExtraRange, v => LcrcExtraRange = v);
             Add(":LCRC:AREA", a => { NoArgs(a); return string.Join(",", LcrcArea.Select(v => D(v, "E3"))); },
                 a => { Count(a, 8); LcrcArea = a.Select(s => Dbl(s, -1.0, 1.0)).ToArray(); });
 
@@ -433,7 +398,6 @@ namespace StandIn
                 BusyUntil = DateTime.UtcNow.AddMilliseconds(CalibrationMilliseconds);
             });
             AddQ(":CALibration:VOLTage:ERRor", () => I(CalibrationError));
-            AddQ(":CALibration:VOLTage:VALid", () => OnOff(CalibrationValid));
 
             // screen capture: IEEE 488.2 definite-length block
             Add(":HCOPy:DATA", a =>

@@ -1,8 +1,8 @@
 // Stand-in for the ST4030 / ST4030A impulse winding tester, a device that can't be had here.
 // This file is the network side: a LAN face (also reached by the serial links through socat) and
 // a GPIB face (reached by the GPIB driver replacements), both on 127.0.0.1 only. Input lines end
-// in CR LF, LF or CR; each reply goes out in one write with the connection's terminator
-// (LAN: CR LF for terminator code 0; GPIB: LF for code 0, the LF standing for EOI).
+// in CR LF, LF or CR; each reply goes out in one write with the terminator that
+// MainForm.GetResponseTerminator takes from code 0 (LAN: CR LF; GPIB: LF, the LF standing for EOI).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,8 +31,6 @@ namespace StandIn
         public Instrument Instrument { get; private set; }
         public int LanPort { get; private set; }
         public int GpibPort { get; private set; }
-        /// <summary>Write each command and a short form of each reply to the console.</summary>
-        public bool Verbose { get; set; }
 
         public void Start()
         {
@@ -67,7 +65,6 @@ namespace StandIn
 
         void Serve(TcpClient client, bool gpib)
         {
-            var session = new Session(gpib);
             var line = new StringBuilder();
             var buffer = new byte[65536];
             try
@@ -83,7 +80,7 @@ namespace StandIn
                         if (line.Length == 0) continue;
                         string command = line.ToString();
                         line.Clear();
-                        Handle(stream, session, command);
+                        Handle(stream, gpib ? "\n" : "\r\n", command);
                     }
                 }
             }
@@ -97,11 +94,10 @@ namespace StandIn
             }
         }
 
-        void Handle(NetworkStream stream, Session session, string command)
+        void Handle(NetworkStream stream, string terminator, string command)
         {
-            object reply = Instrument.Execute(command, session);
+            object reply = Instrument.Execute(command);
             byte[] data = null;
-            string terminator = session.Terminator;
             var text = reply as string;
             if (text != null)
                 data = Encoding.ASCII.GetBytes(text + terminator);
@@ -111,15 +107,6 @@ namespace StandIn
                 data = new byte[block.Length + terminator.Length];
                 Buffer.BlockCopy(block, 0, data, 0, block.Length);
                 for (int i = 0; i < terminator.Length; i++) data[block.Length + i] = (byte)terminator[i];
-            }
-            if (Verbose)
-            {
-                string shown = text != null ? (text.Length > 60 ? text.Substring(0, 60) + "... (" + text.Length + " chars)" : text)
-                             : block != null ? "<block " + block.Length + " bytes>" : "";
-                int esr;
-                lock (Instrument.Sync) esr = Instrument.Esr;
-                Console.WriteLine("{0} > {1}{2}{3}", session.Gpib ? "GPIB" : "LAN ", command,
-                    data != null ? "  < " + shown : "", esr != 0 ? "  [ESR " + esr + "] " + Instrument.LastError : "");
             }
             if (data != null) stream.Write(data, 0, data.Length);   // one write, terminator included
         }
