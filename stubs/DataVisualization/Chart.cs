@@ -8,11 +8,12 @@
 // AxisY2 when YAxisType is Secondary), the cursor lines, and a scroll bar on a zoomed axis. The
 // legends stack at the bottom, listing the enabled series shown in legends and the custom items.
 // SaveImage draws the same picture into a bitmap of the control's size.
-// The mouse: with IsUserSelectionEnabled a drag zooms the axes it spans (AxisViewChanged with
-// the new view); with IsUserEnabled a click sets the cursors; both snap to Cursor.Interval. The
-// small button at the start of a zoomed axis's scroll bar drops one zoom level and raises
-// AxisViewChanged, with NaN position and size once the axis is no longer zoomed. ZoomReset called
-// by the program raises nothing (the program calls it from its own AxisViewChanged handler).
+// The mouse (the program turns cursors and selection on once a graph is drawn, off when cleared):
+// with IsUserSelectionEnabled a drag zooms the axes it spans (AxisViewChanged with the new view);
+// with IsUserEnabled a click sets the cursors; both snap to Cursor.Interval. The small button at
+// the start of a zoomed axis's scroll bar drops one zoom level and raises AxisViewChanged, with NaN
+// position and size once the axis is no longer zoomed. ZoomReset called by the program raises
+// nothing (the program calls it from its own AxisViewChanged handler).
 // Hovering a data point raises GetToolTipText and shows the text it returns.
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -159,7 +160,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     if (!double.IsNaN(v) && !double.IsInfinity(v)) { lo = Math.Min(lo, v); hi = Math.Max(hi, v); }
                 }
             if (lo > hi) { lo = 0; hi = 1; }
-            if (ax.IsStartedFromZero) { lo = Math.Min(lo, 0); hi = Math.Max(hi, 0); }
             if (lo == hi) { lo -= 1; hi += 1; }
             int count = Math.Max(2, (int)(pixels / (ax.Vertical ? 40 : 80)));
             bool whole = Whole(ax.LabelStyle.Format);
@@ -363,8 +363,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         using (Pen pen = new Pen(e.Item2, Math.Max(1, e.Item4)))
                         {
                             if (e.Item3 == SeriesChartType.Line) g.DrawLine(pen, x, mid, x + 20, mid);
-                            else if (e.Item3 == SeriesChartType.Point) g.FillEllipse(b, x + 7, mid - 3, 6, 6);
-                            else g.FillRectangle(b, x + 4, y + 3, 12, lh - 6);
+                            else g.FillEllipse(b, x + 7, mid - 3, 6, 6);   // Point: the only other type listed
                         }
                         g.DrawString(e.Item1, f, text, x + 24, mid - f.GetHeight(g) / 2);
                         x += 36 + g.MeasureString(e.Item1, f).Width;
@@ -412,7 +411,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             HitTestResult hit = HitTest(e.Location);
             if (hit.Series == tipSeries && hit.PointIndex == tipIndex) return;
             tipSeries = hit.Series; tipIndex = hit.PointIndex;
-            ToolTipEventArgs args = new ToolTipEventArgs(hit);
+            ToolTipEventArgs args = new ToolTipEventArgs(e.X, e.Y, "", hit);
             GetToolTipText(this, args);
             if (string.IsNullOrEmpty(args.Text)) tip.Hide(this);
             else tip.Show(args.Text, this, e.X + 12, e.Y + 16);
@@ -479,9 +478,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         if (dx * dx + dy * dy < bestDistance) { bestDistance = dx * dx + dy * dy; best = s; bestIndex = i; }
                     }
                 }
-                if (best != null) return new HitTestResult(ChartElementType.DataPoint, best, bestIndex);
+                if (best != null) return new HitTestResult { ChartElementType = ChartElementType.DataPoint, Series = best, PointIndex = bestIndex };
             }
-            return new HitTestResult(ChartElementType.Nothing, null, -1);
+            return new HitTestResult();
         }
     }
 }

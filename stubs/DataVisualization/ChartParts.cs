@@ -111,7 +111,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>NaN: from the data.</summary>
         public double Maximum { get { return maximum; } set { maximum = value; Changed(); } }
         public bool IsLogarithmic { get; set; }   // kept only: the program sets it false
-        public bool IsStartedFromZero { get; set; }
+        public bool IsStartedFromZero { get; set; }   // kept only: the program sets it false
         public IntervalAutoMode IntervalAutoMode { get; set; }
 
         internal readonly bool Vertical;
@@ -185,7 +185,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private double position = double.NaN;
 
-        public Cursor() { Interval = 1; LineColor = Color.Red; }
+        internal Cursor() { Interval = 1; LineColor = Color.Red; }
         /// <summary>NaN: no cursor line.</summary>
         public double Position { get { return position; } set { position = value; Changed(); } }
         /// <summary>Step the cursor and a selection snap to; 0 for none.</summary>
@@ -272,21 +272,23 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class DataPoint
     {
         public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new[] { yValue }; }
-        public double XValue { get; set; }
-        public double[] YValues { get; set; }
+        public double XValue { get; private set; }
+        public double[] YValues { get; private set; }
     }
 
+    /// <summary>What is under the mouse; new, it is Nothing, with no series and point -1.</summary>
     public class HitTestResult
     {
-        internal HitTestResult(ChartElementType type, Series series, int pointIndex) { ChartElementType = type; Series = series; PointIndex = pointIndex; }
-        public ChartElementType ChartElementType { get; private set; }
-        public Series Series { get; private set; }
-        public int PointIndex { get; private set; }
+        public HitTestResult() { PointIndex = -1; }
+        public ChartElementType ChartElementType { get; set; }
+        public Series Series { get; set; }
+        public int PointIndex { get; set; }
     }
 
     public class ToolTipEventArgs : EventArgs
     {
-        internal ToolTipEventArgs(HitTestResult hit) { HitTestResult = hit; Text = ""; }
+        /// <summary>x and y, where the mouse is, are taken as the library takes them and not kept.</summary>
+        public ToolTipEventArgs(int x, int y, string text, HitTestResult result) { HitTestResult = result; Text = text; }
         public HitTestResult HitTestResult { get; private set; }
         public string Text { get; set; }
     }
