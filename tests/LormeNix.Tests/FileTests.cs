@@ -10,8 +10,8 @@ using Xunit;
 namespace LormeNix.Tests
 {
     /// <summary>
-    /// Result files: the test data file saved, loaded by a new start and dropped on its window;
-    /// each tab saved as an image of the chosen kind or as CSV.
+    /// Result files: the test data saved from the File menu and dropped on a new window;
+    /// the selected tab saved by the Save button as an image of the chosen kind or as CSV.
     /// </summary>
     [Collection("UI")]
     public class FileTests
@@ -27,7 +27,9 @@ namespace LormeNix.Tests
                 harness.Call("TestButton_Click", null, EventArgs.Empty);
                 saved = Harness.Get<TestData>(harness.Main, "TestData");
                 savedRows = Rows(harness.Main);
-                Assert.Equal(0, harness.Call("SaveTestData", pathname));
+                harness.WhenFileDialog(pathname);
+                harness.Call("SaveTestDataToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(pathname));
             }
             using (var harness = new Harness())
             {
@@ -57,20 +59,23 @@ namespace LormeNix.Tests
             using (var harness = new Harness())
             {
                 harness.Call("TestButton_Click", null, EventArgs.Empty);
+                var tabs = Harness.Get<TabControl>(harness.Main, "measurementTabControl");
+                tabs.SelectedIndex = 0;
                 var kinds = new[] { "BM", "\x89PNG", "\xFF\xD8" };
                 var extensions = new[] { ".bmp", ".png", ".jpg" };
                 for (int filterIndex = 1; filterIndex <= 3; filterIndex++)
                 {
                     var image = Path.Combine(folder, "wave" + extensions[filterIndex - 1]);
                     harness.WhenFileDialog(image, filterIndex);
-                    harness.Call("SaveTabPageData", 0);
+                    harness.Call("SaveButton_Click", null, EventArgs.Empty);
                     var head = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(image).Take(kinds[filterIndex - 1].Length).ToArray());
                     Assert.Equal(kinds[filterIndex - 1], head);
                 }
 
                 var csv = Path.Combine(folder, "voltage.csv");
                 harness.WhenFileDialog(csv);
-                harness.Call("SaveTabPageData", 2);
+                tabs.SelectedIndex = 2;
+                harness.Call("SaveButton_Click", null, EventArgs.Empty);
                 var testData = Harness.Get<TestData>(harness.Main, "TestData");
                 var lines = File.ReadAllLines(csv);
                 Assert.Equal(testData.ConditionData.RecordLength + 1, lines.Length);

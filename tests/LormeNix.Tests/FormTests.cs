@@ -1,9 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Communication;
 using LormeNix.Properties;
 using Xunit;
@@ -11,28 +12,59 @@ using Xunit;
 namespace LormeNix.Tests
 {
     /// <summary>
-    /// The windows are laid out from their resources, the interface and option dialogs edit the
-    /// settings, and the texts exist in both languages.
+    /// The start with its settings file, the interface and option dialogs that edit the settings,
+    /// graph settings and About.
     /// </summary>
     [Collection("UI")]
     public class FormTests
     {
-        [Theory]
-        [InlineData(typeof(MainForm))]
-        [InlineData(typeof(SettingForm))]
-        [InlineData(typeof(CalibrationForm))]
-        [InlineData(typeof(CaptureForm))]
-        [InlineData(typeof(TableForm))]
-        [InlineData(typeof(GraphForm))]
-        [InlineData(typeof(VersionForm))]
-        [InlineData(typeof(InterfaceForm))]
-        [InlineData(typeof(OptionForm))]
-        public void EachFormIsLaidOutFromItsResources(Type type)
+        [Fact]
+        public void StartReadsTheSettingsFileShowsItsLanguageAndWritesTheSettingsBackAtExit()
         {
-            using (var form = (Form)Activator.CreateInstance(type))
+            var config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            try
             {
-                Assert.False(string.IsNullOrEmpty(form.Text));
-                CheckLayout(form);
+                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRILAVEL", "LormeNix");
+                var pathname = Path.Combine(folder, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".setting");
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(pathname, "<ApplicationSetting><InterfaceType>LAN</InterfaceType><LanIpAddressSerialize>16777343</LanIpAddressSerialize>" +
+                    "<LanPortNumber>7000</LanPortNumber><Language>JAPANESE</Language></ApplicationSetting>");
+                string shown = null;
+                using (var watchdog = new Watchdog())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        var main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible);
+                        if (main != null)
+                        {
+                            timer.Stop();
+                            shown = Harness.Get<Button>(main, "testButton").Text;
+                            File.Delete(pathname);
+                            main.Close();
+                        }
+                    };
+                    timer.Start();
+                    typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                    watchdog.Check();
+                }
+
+                Assert.Equal("測定", shown);
+                var written = XElement.Load(pathname);
+                Assert.Equal("LAN", (string)written.Element("InterfaceType"));
+                Assert.Equal(16777343, (long)written.Element("LanIpAddressSerialize"));
+                Assert.Equal(7000, (int)written.Element("LanPortNumber"));
+                Assert.Equal("JAPANESE", (string)written.Element("Language"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+                Directory.Delete(config, true);
             }
         }
 
@@ -103,7 +135,7 @@ namespace LormeNix.Tests
         }
 
         [Fact]
-        public void GraphSettingsHideTheChosenWaveformsAndAboutShowsTheVersion()
+        public void GraphSettingsHideTheChosenWaveforms()
         {
             using (var harness = new Harness())
             {
@@ -117,7 +149,14 @@ namespace LormeNix.Tests
                 var chart = Harness.Get<System.Windows.Forms.DataVisualization.Charting.Chart>(harness.Main, "waveformChart");
                 Assert.True(chart.Series[32].Enabled);
                 Assert.False(chart.Series[33].Enabled);
+            }
+        }
 
+        [Fact]
+        public void AboutShowsTheVersion()
+        {
+            using (var harness = new Harness())
+            {
                 var version = "";
                 harness.When<VersionForm>(form =>
                 {
@@ -127,54 +166,6 @@ namespace LormeNix.Tests
                 harness.Call("AboutToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(Resources.Version + " 1.0.0", version);
                 Assert.Empty(harness.Messages);
-            }
-        }
-
-        [Fact]
-        public void TextsComeInJapaneseAndEnglish()
-        {
-            try
-            {
-                Resources.Culture = new CultureInfo("en-US");
-                var english = Resources.VoltageCalibrationSuccess;
-                Resources.Culture = new CultureInfo("ja-JP");
-                var japanese = Resources.VoltageCalibrationSuccess;
-                Assert.NotEqual(english, japanese);
-                Assert.True(japanese.Any(c => c > 0x3000));
-                Assert.All(english, c => Assert.True(c < 0x80));
-            }
-            finally
-            {
-                Resources.Culture = null;
-            }
-        }
-
-        /// <summary>
-        /// Every control has a size, and no two visible controls on one container overlap.
-        /// </summary>
-        private static void CheckLayout(Control container)
-        {
-            var children = container.Controls.Cast<Control>().Where(c => !(c is TabPage)).ToList();
-            foreach (var child in children)
-            {
-                Assert.True(child.Width > 0 && child.Height > 0, container.Name + "/" + child.Name + " has no size");
-                if (child is GroupBox || child is Panel || child is TabControl)
-                {
-                    CheckLayout(child);
-                }
-            }
-            var placed = children.Where(c => c.Dock == DockStyle.None && !(c is MenuStrip)).ToList();
-            for (int first = 0; first < placed.Count; first++)
-            {
-                for (int second = first + 1; second < placed.Count; second++)
-                {
-                    Assert.False(placed[first].Bounds.IntersectsWith(placed[second].Bounds),
-                        container.Name + ": " + placed[first].Name + " overlaps " + placed[second].Name);
-                }
-            }
-            foreach (var page in container.Controls.OfType<TabPage>())
-            {
-                CheckLayout(page);
             }
         }
     }

@@ -6,16 +6,76 @@ using System.Reflection;
 using System.Windows.Forms;
 using Communication;
 using StandIn;
+using Xunit;
 
 namespace LormeNix.Tests
 {
     /// <summary>
-    /// Runs the program's own handlers the way its window does, and answers the modal dialogs
-    /// they open from a UI timer (the message boxes are closed and their texts kept).
+    /// Closes a dialog or message box still open after the bound and keeps its text, so that a
+    /// broken job fails its test instead of hanging it.
     /// </summary>
-    internal sealed class Harness : IDisposable
+    internal class Watchdog : IDisposable
     {
+        private static readonly TimeSpan Bound = TimeSpan.FromSeconds(30);
         private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
+        private string stuck;
+
+        public Watchdog()
+        {
+            timer.Tick += Tick;
+            timer.Start();
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+            {
+                if (!opened.ContainsKey(form))
+                {
+                    opened[form] = DateTime.Now;
+                }
+                if (DateTime.Now - opened[form] > Bound)
+                {
+                    stuck = form.GetType().Name + " still open after " + Bound.TotalSeconds + " s: " + Text(form);
+                    form.Close();
+                }
+                else
+                {
+                    Answer(form);
+                }
+            }
+        }
+
+        /// <summary>Answers a dialog that is open (nothing here: dialogs must close by themselves).</summary>
+        protected virtual void Answer(Form form)
+        {
+        }
+
+        protected static string Text(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm" ? Harness.Get<string>(form, "msgbox_text") : form.Text;
+        }
+
+        /// <summary>Fails the test when a dialog had to be closed.</summary>
+        public void Check()
+        {
+            Assert.True(stuck == null, stuck);
+        }
+
+        public virtual void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Runs the program's own handlers the way its window does, and answers the modal dialogs
+    /// they open (the message boxes are closed and their texts kept).
+    /// </summary>
+    internal sealed class Harness : Watchdog
+    {
         private readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private Action<Form> fileDialogAnswer;
@@ -36,8 +96,6 @@ namespace LormeNix.Tests
                 LanIpAddress = IPAddress.Loopback,
                 LanPortNumber = Server.LanPort
             };
-            timer.Tick += Answer;
-            timer.Start();
             Main = new MainForm();
             Main.Show();
             Application.DoEvents();
@@ -61,10 +119,12 @@ namespace LormeNix.Tests
             };
         }
 
-        /// <summary>Calls a private member of the main window (an event handler, a save or load).</summary>
+        /// <summary>Calls a private member of the main window (an event handler) and fails on a stuck dialog.</summary>
         public object Call(string name, params object[] arguments)
         {
-            return Call(Main, name, arguments);
+            var result = Call(Main, name, arguments);
+            Check();
+            return result;
         }
 
         public static object Call(object target, string name, params object[] arguments)
@@ -86,26 +146,23 @@ namespace LormeNix.Tests
             Get<Button>(form, button).PerformClick();
         }
 
-        private void Answer(object sender, EventArgs e)
+        protected override void Answer(Form form)
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            if (form.GetType().Name == "MessageBoxForm")
             {
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    Messages.Add(Get<string>(form, "msgbox_text"));
-                    form.Close();
-                }
-                else if (form.GetType().Name == "DialogForm" && fileDialogAnswer != null && answered.Add(form))
-                {
-                    var answer = fileDialogAnswer;
-                    fileDialogAnswer = null;
-                    form.BeginInvoke(answer, form);
-                }
-                else if (answers.ContainsKey(form.GetType()) && Idle(form) && answered.Add(form))
-                {
-                    // Posted, so that a message box the answer opens is closed by the next tick.
-                    form.BeginInvoke(answers[form.GetType()], form);
-                }
+                Messages.Add(Text(form));
+                form.Close();
+            }
+            else if (form.GetType().Name == "DialogForm" && fileDialogAnswer != null && answered.Add(form))
+            {
+                var answer = fileDialogAnswer;
+                fileDialogAnswer = null;
+                form.BeginInvoke(answer, form);
+            }
+            else if (answers.ContainsKey(form.GetType()) && Idle(form) && answered.Add(form))
+            {
+                // Posted, so that a message box the answer opens is closed by the next tick.
+                form.BeginInvoke(answers[form.GetType()], form);
             }
         }
 
@@ -116,9 +173,9 @@ namespace LormeNix.Tests
             return state == null || state.GetValue(form).ToString() == "IDLE";
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            timer.Stop();
+            base.Dispose();
             Main.Close();
             Main.Dispose();
             Server.Dispose();

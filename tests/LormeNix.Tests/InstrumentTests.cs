@@ -1,6 +1,11 @@
+using System;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Data;
 using LormeNix.Properties;
 using Xunit;
@@ -17,24 +22,38 @@ namespace LormeNix.Tests
         [Fact]
         public void SettingShowsTheInstrumentValuesAndOkWritesTheEditedOnesBack()
         {
-            using (var harness = new Harness())
+            // What is sent to and read from the instrument stays invariant under a comma culture.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                decimal shown = 0;
-                harness.When<SettingForm>(form =>
+                using (var harness = new Harness())
                 {
-                    var voltage = Harness.Get<NumericUpDown>(form, "appliedVoltageNumericUpDown");
-                    shown = voltage.Value;
-                    voltage.Value = 1500;
-                    Harness.Get<NumericUpDown>(form, "appliedPulseNumericUpDown").Value = 5;
-                    Harness.Click(form, "okButton");
-                });
-                var before = harness.Server.Instrument.Voltage;
-                harness.Call("SettingButton_Click", null, System.EventArgs.Empty);
+                    decimal shownVoltage = 0, shownInterval = 0;
+                    harness.When<SettingForm>(form =>
+                    {
+                        var voltage = Harness.Get<NumericUpDown>(form, "appliedVoltageNumericUpDown");
+                        var interval = Harness.Get<NumericUpDown>(form, "appliedIntervalNumericUpDown");
+                        shownVoltage = voltage.Value;
+                        shownInterval = interval.Value;
+                        voltage.Value = 1500;
+                        interval.Value = 0.25m;
+                        Harness.Get<NumericUpDown>(form, "appliedPulseNumericUpDown").Value = 5;
+                        Harness.Click(form, "okButton");
+                    });
+                    var instrument = harness.Server.Instrument;
+                    var before = new[] { instrument.Voltage, instrument.Period };
+                    harness.Call("SettingButton_Click", null, EventArgs.Empty);
 
-                Assert.Empty(harness.Messages);
-                Assert.Equal((decimal)before, shown);
-                Assert.Equal(1500.0, harness.Server.Instrument.Voltage);
-                Assert.Equal(5, harness.Server.Instrument.AppliedPulses);
+                    Assert.Empty(harness.Messages);
+                    Assert.Equal(before, new[] { (double)shownVoltage, (double)shownInterval });
+                    Assert.Equal(new[] { 1500.0, 0.25 }, new[] { instrument.Voltage, instrument.Period });
+                    Assert.Equal(5, instrument.AppliedPulses);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
@@ -43,7 +62,7 @@ namespace LormeNix.Tests
         {
             using (var harness = new Harness())
             {
-                harness.Call("TestButton_Click", null, System.EventArgs.Empty);
+                harness.Call("TestButton_Click", null, EventArgs.Empty);
 
                 Assert.Empty(harness.Messages);
                 var testData = Harness.Get<TestData>(harness.Main, "TestData");
@@ -62,7 +81,7 @@ namespace LormeNix.Tests
                 Assert.All(rows, row => Assert.Equal(Resources.JudgeResultIn, row.SubItems[5].Text));
                 Assert.All(rows, row => Assert.Equal(Color.GreenYellow, row.BackColor));
                 Assert.Equal(points, Harness.Get<DataGridView>(harness.Main, "voltageValueGridView").RowCount);
-                var lcrc = Harness.Get<System.Windows.Forms.DataVisualization.Charting.Chart>(harness.Main, "lcrcChart");
+                var lcrc = Harness.Get<Chart>(harness.Main, "lcrcChart");
                 Assert.Equal(pulses, lcrc.Series[0].Points.Count);
             }
         }
@@ -77,8 +96,8 @@ namespace LormeNix.Tests
                     Harness.Get<NumericUpDown>(form, "areaLimitNumericUpDown").Value = 0;
                     Harness.Click(form, "okButton");
                 });
-                harness.Call("SettingButton_Click", null, System.EventArgs.Empty);
-                harness.Call("TestButton_Click", null, System.EventArgs.Empty);
+                harness.Call("SettingButton_Click", null, EventArgs.Empty);
+                harness.Call("TestButton_Click", null, EventArgs.Empty);
 
                 Assert.Empty(harness.Messages);
                 var testData = Harness.Get<TestData>(harness.Main, "TestData");
@@ -112,7 +131,7 @@ namespace LormeNix.Tests
                     Harness.Click(form, "selectButton");
                     Harness.Click(form, "closeButton");
                 });
-                harness.Call("SelectTableToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                harness.Call("SelectTableToolStripMenuItem_Click", null, EventArgs.Empty);
 
                 Assert.Empty(harness.Messages);
                 Assert.Equal(255, rows);
@@ -122,43 +141,86 @@ namespace LormeNix.Tests
         }
 
         [Fact]
-        public void CalibrationReportsSuccessOrFailureFromTheInstrumentCode()
+        public void CalibrationSendsTheChosenTypeAndReportsSuccessOrFailureFromTheInstrumentCode()
         {
             using (var harness = new Harness())
             {
-                harness.When<CalibrationForm>(form => Harness.Click(form, "yesButton"));
-                harness.Call("CalibrationButton_Click", null, System.EventArgs.Empty);
+                harness.When<CalibrationForm>(form =>
+                {
+                    Harness.Get<RadioButton>(form, "type1RadioButton").Checked = true;
+                    Harness.Click(form, "yesButton");
+                });
+                harness.Call("CalibrationButton_Click", null, EventArgs.Empty);
+                Assert.Equal("TYPE1", harness.Server.Instrument.CalibrationType);
+
                 harness.Server.Instrument.NextCalibrationError = (int)DataBase.CALIBRATION_ERROR.OPEN;
-                harness.When<CalibrationForm>(form => Harness.Click(form, "yesButton"));
-                harness.Call("CalibrationButton_Click", null, System.EventArgs.Empty);
+                harness.When<CalibrationForm>(form =>
+                {
+                    Harness.Get<RadioButton>(form, "type2RadioButton").Checked = true;
+                    Harness.Click(form, "yesButton");
+                });
+                harness.Call("CalibrationButton_Click", null, EventArgs.Empty);
+                Assert.Equal("TYPE2", harness.Server.Instrument.CalibrationType);
 
                 Assert.Equal(new[] { Resources.VoltageCalibrationSuccess, Resources.VoltageCalibrationFailure }, harness.Messages);
             }
         }
 
         [Fact]
-        public void ScreenCaptureSavesTheInstrumentScreenAsABitmap()
+        public void ScreenCaptureSavesTheScreenTheInstrumentServesInColourOrMonochrome()
         {
-            var pathname = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".bmp");
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             using (var harness = new Harness())
             {
                 harness.When<CaptureForm>(form =>
                 {
                     Harness.Get<TextBox>(form, "filenameTextBox").Text = "screen";
-                    harness.WhenFileDialog(pathname);
+                    harness.WhenFileDialog(Path.Combine(folder, "colour.bmp"));
+                    Harness.Click(form, "saveButton");
+                    Harness.Get<RadioButton>(form, "monochromeRadioButton").Checked = true;
+                    harness.WhenFileDialog(Path.Combine(folder, "monochrome.bmp"));
                     Harness.Click(form, "saveButton");
                     Harness.Click(form, "closeButton");
                 });
-                harness.Call("ScreenCaptureToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                harness.Call("ScreenCaptureToolStripMenuItem_Click", null, EventArgs.Empty);
 
-                Assert.Equal(new[] { Resources.ImageAcquireSuccess }, harness.Messages);
-                using (var image = Image.FromFile(pathname))
-                {
-                    Assert.True(image.Width > 0 && image.Height > 0);
-                }
-                Assert.Equal((byte)'B', System.IO.File.ReadAllBytes(pathname)[0]);
+                Assert.Equal(new[] { Resources.ImageAcquireSuccess, Resources.ImageAcquireSuccess }, harness.Messages);
+                Assert.Equal(StandIn.Screen.Bitmap(harness.Server.Instrument, true), File.ReadAllBytes(Path.Combine(folder, "colour.bmp")));
+                Assert.Equal(StandIn.Screen.Bitmap(harness.Server.Instrument, false), File.ReadAllBytes(Path.Combine(folder, "monochrome.bmp")));
             }
-            System.IO.File.Delete(pathname);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ChartTooltipsGiveTheCaptionThePointNumberAndTheValueOfThePointHit()
+        {
+            using (var harness = new Harness())
+            {
+                harness.Call("TestButton_Click", null, EventArgs.Empty);
+                var testData = Harness.Get<TestData>(harness.Main, "TestData");
+                var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator + " ";
+                var waveform = Harness.Get<Chart>(harness.Main, "waveformChart");
+                var lcrc = Harness.Get<Chart>(harness.Main, "lcrcChart");
+
+                Assert.Equal(Resources.GraphCaptionStandardWave + " : 11" + separator + testData.ReferenceVoltageData[10].Value.ToString("F2") + Resources.UnitVolt,
+                    Tooltip(harness, "WaveformChart_GetToolTipText", waveform.Series[32], 10));
+                Assert.Equal(Resources.GraphCaptionPulseWave + " 2 : 11" + separator + testData.TestVoltageData[1][10].Value.ToString("F2") + Resources.UnitVolt,
+                    Tooltip(harness, "WaveformChart_GetToolTipText", waveform.Series[34], 10));
+                var point = testData.JudgmentData.AreaLcRcValue[1];
+                Assert.Equal(Resources.GraphCaptionLcrc + " 2 : " + point.Lc.ToString("E3") + separator + point.Rc.ToString("E3"),
+                    Tooltip(harness, "LcrcChart_GetToolTipText", lcrc.Series[0], 1));
+                Assert.Equal("", Tooltip(harness, "LcrcChart_GetToolTipText", lcrc.Series[0], 1, ChartElementType.Nothing));
+            }
+        }
+
+        /// <summary>The text that a chart's tooltip handler gives for a hit on a point of a series.</summary>
+        private static string Tooltip(Harness harness, string handler, Series series, int index, ChartElementType type = ChartElementType.DataPoint)
+        {
+            var hit = new HitTestResult { ChartElementType = type, Series = series, PointIndex = index };
+            var e = new ToolTipEventArgs(0, 0, "", hit);
+            harness.Call(handler, series, e);
+            return e.Text;
         }
     }
 }

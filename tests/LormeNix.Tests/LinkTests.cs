@@ -10,7 +10,7 @@ namespace LormeNix.Tests
 {
     /// <summary>
     /// The serial, USB and GPIB links reach the instrument stand-in: a test run over each of the
-    /// program's interface choices, and the Contec GPIB link class answering *IDN?.
+    /// program's interface choices, the Contec GPIB link class answering *IDN?, and the dummy link.
     /// </summary>
     [Collection("UI")]
     public class LinkTests
@@ -74,6 +74,23 @@ namespace LormeNix.Tests
                 Assert.True(link.SendAndReceive("*IDN?", ref reply));
                 Assert.Equal("ST4030", reply.Split(',')[1]);
                 link.Close();
+            }
+        }
+
+        [Fact]
+        public void DummyLinkClosesItsMessageBoxesByThemselvesAndRefusesToSendWhenClosed()
+        {
+            using (var watchdog = new Watchdog())
+            {
+                var link = new CommunicationDummy(CommunicationBase.INTERFACE_TYPE.LAN, CommunicationBase.TERMINATOR_TYPE.CRLF, 100);
+                Assert.True(link.Open());
+                Assert.True(link.Send("*IDN?"));
+                var reply = "";
+                Assert.True(link.Receive(ref reply));
+                Assert.Equal("Receive\r\n", reply);
+                watchdog.Check();
+                link.Close();
+                Assert.False(link.Send("*IDN?"));
             }
         }
     }
