@@ -390,10 +390,7 @@ namespace Command
             if (ReceiveEventStatusRegister0(ref registerValue))
             {
                 registerFlag = (ESR0) registerValue;
-                if (!registerFlag.HasFlag(ESR0.EOM))
-                {
-                    MeasurementEnd = false;
-                }
+                MeasurementEnd = registerFlag.HasFlag(ESR0.EOM);
                 // Success means only that the register was read, not that the measurement ended.
                 ret = true;
             }

@@ -153,10 +153,14 @@ namespace Command
                             for (var index = 0; index < RecordLength; index++)
                             {
                                 double value;
-                                // The parse result is not checked, so a field that fails to parse
-                                // is stored as whatever value the parser returns.
-                                General.Extensions.StringToValue(splitString[index].Trim(), out value,
-                                    true);
+                                if (!General.Extensions.StringToValue(splitString[index].Trim(), out value,
+                                    true))
+                                {
+                                    var message = string.Format(Resources.ErrorCommunicationError, ClassId, 1, 3);
+                                    Communication.ErrorProcessing(message);
+                                    ret = false;
+                                    break;
+                                }
 
                                 try
                                 {
@@ -272,8 +276,14 @@ namespace Command
                         for (var index2 = 0; index2 < RecordLength; index2++)
                         {
                             double value;
-                            General.Extensions.StringToValue(splitString2[index2].Trim(), out value,
-                                true);
+                            if (!General.Extensions.StringToValue(splitString2[index2].Trim(), out value,
+                                true))
+                            {
+                                var message = string.Format(Resources.ErrorCommunicationError, ClassId, 2, 3);
+                                Communication.ErrorProcessing(message);
+                                ret = false;
+                                break;
+                            }
 
                             try
                             {
@@ -373,8 +383,14 @@ namespace Command
                         for (var index2 = 0; index2 < RecordLength; index2++)
                         {
                             double value;
-                            General.Extensions.StringToValue(splitString2[index2].Trim(), out value,
-                                true);
+                            if (!General.Extensions.StringToValue(splitString2[index2].Trim(), out value,
+                                true))
+                            {
+                                var message = string.Format(Resources.ErrorCommunicationError, ClassId, 3, 3);
+                                Communication.ErrorProcessing(message);
+                                ret = false;
+                                break;
+                            }
 
                             try
                             {
