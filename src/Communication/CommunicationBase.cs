@@ -338,8 +338,9 @@ namespace Communication
                     receiveData = sbReceiveData.ToString();
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception exc)
             {
+                ErrorProcessing(exc.Message);
                 result = false;
             }
 
@@ -585,8 +586,7 @@ namespace Communication
         /// <summary>
         /// First strips the trailing terminator, then turns each remaining CR or LF into CR+LF so
         /// the text can be shown as lines. result is true if either step changed anything. For ANY,
-        /// a CR+LF already in the text becomes CR+CR+LF+LF, because the second replace also expands
-        /// the LF added by the first.
+        /// a CR+LF already in the text stays one line break.
         /// </summary>
         public string ReplaceTerminateString(string stringData, out bool result)
         {
@@ -615,7 +615,7 @@ namespace Communication
                 default:
                     if (stringData.IndexOfAny(terminateChar) >= 0)
                     {
-                        stringData = stringData.Replace("\r", "\r\n");
+                        stringData = stringData.Replace("\r\n", "\n").Replace("\r", "\n");
                         stringData = stringData.Replace("\n", "\r\n");
                         result = true;
                     }
@@ -656,7 +656,7 @@ namespace Communication
                     {
                         if (stringData.ToString().IndexOf("\r") >= 0 || stringData.ToString().IndexOf("\n") >= 0)
                         {
-                            stringData.Replace("\r", "\r\n");
+                            stringData.Replace("\r\n", "\n").Replace("\r", "\n");
                             stringData.Replace("\n", "\r\n");
                             result = true;
                         }

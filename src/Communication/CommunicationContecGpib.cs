@@ -320,8 +320,7 @@ namespace Communication
         }
         /// <summary>
         /// Sends one byte per TalkBinary call and reports the running count after each byte. The
-        /// final notify decodes the whole array, not just sendLength bytes, and runs even after a
-        /// failure.
+        /// final notify decodes the first sendLength bytes, and runs even after a failure.
         /// </summary>
         public override bool Send(ref byte[] sendData, int sendLength)
         {
@@ -364,7 +363,7 @@ namespace Communication
             }
             if (SendNotify != null)
             {
-                SendNotify.Execute(Encoding.ASCII.GetString(sendData));
+                SendNotify.Execute(Encoding.ASCII.GetString(sendData, 0, sendLength));
             }
             return ret;
         }
@@ -433,11 +432,10 @@ namespace Communication
 
             result = ContecGpib.Timeout(30000);
 
+            // Each chunk is copied after the earlier ones, and resultLength counts them all.
+            resultLength = 0;
             while (true)
             {
-                // Reset on each pass, so every chunk is copied to index 0 and resultLength only
-                // ever reports the latest chunk.
-                resultLength = 0;
                 sizeResult = sizeDataSize;
 
                 result = ContecGpib.ListenBinary(Parameter, ref sizeResult, byteData);
@@ -454,7 +452,7 @@ namespace Communication
                         break;
                     }
                 }
-                for (i = 0; i <= sizeResult - 1; i++)
+                for (i = 0; i < sizeResult; i++)
                 {
                     receiveData[resultLength + i] = byteData[i];
                 }

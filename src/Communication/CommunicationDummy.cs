@@ -100,7 +100,7 @@ namespace Communication
             {
                 if (SendNotify != null)
                 {
-                    SendNotify.Execute(Encoding.ASCII.GetString(sendData));
+                    SendNotify.Execute(Encoding.ASCII.GetString(sendData, 0, sendLength));
                 }
             }
             return ret;

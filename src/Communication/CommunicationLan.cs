@@ -94,7 +94,12 @@ namespace Communication
             catch (System.Exception exc)
             {
                 // On failure InterfaceOpen stays false, so later Send and Receive calls return
-                // false without touching the socket.
+                // false without touching the socket; the client made here is released.
+                if (TcpClient != null)
+                {
+                    TcpClient.Close();
+                    TcpClient = null;
+                }
                 ErrorProcessing(exc.Message);
                 bRet = false;
             }
@@ -114,11 +119,8 @@ namespace Communication
 
             try
             {
-                // disconnect
-                if (TcpClient.Connected)
-                {
-                    TcpClient.Close();
-                }
+                // disconnect (the client is released even when the peer had already dropped it)
+                TcpClient.Close();
 
                 // Reset even when the peer had already dropped the connection, so a following Open
                 // builds a new client.
@@ -215,8 +217,7 @@ namespace Communication
                     }
                     if (SendNotify != null)
                     {
-                        // Logs the whole array, not just the first sendLength bytes.
-                        SendNotify.Execute(Encoding.ASCII.GetString(sendData));
+                        SendNotify.Execute(Encoding.ASCII.GetString(sendData, 0, sendLength));
                     }
                     bRet = true;
                 }
@@ -260,10 +261,8 @@ namespace Communication
                     if (TcpClient.GetStream().DataAvailable)
                     {
                         dataLength = TcpClient.GetStream().Read(bytesReceive, 0, bytesReceive.Length);
-                        // Decodes the whole 64 KiB buffer and then cuts to dataLength; e.g. 5
-                        // bytes read gives a 5-character string when each byte maps to one
-                        // character.
-                        receiveData = Encoding.Default.GetString(bytesReceive).Substring(0, dataLength);
+                        // Decodes only the dataLength bytes read.
+                        receiveData = Encoding.Default.GetString(bytesReceive, 0, dataLength);
                     }
                     bRet = true;
                 }
@@ -307,9 +306,14 @@ namespace Communication
                 {
                     if (TcpClient.Connected)
                     {
-                        // A read that returns 0 at the remote close leaves the counts unchanged
-                        // and the loop tries again.
                         iDataLength = TcpClient.GetStream().Read(receiveData, resultLength, targetByte);
+                        if (iDataLength == 0)
+                        {
+                            // A read that returns 0 means the remote end closed: communicate disconnect
+                            StopSendAndReceive = true;
+                            bRet = false;
+                            break;
+                        }
                         resultLength = resultLength + iDataLength;
                         targetByte = targetByte - iDataLength;
 

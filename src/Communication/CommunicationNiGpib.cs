@@ -148,10 +148,10 @@ namespace Communication
 
                 switch (TerminatorType)
                 {
-                    // For CRLF only CR is used as the EOS byte, since the driver matches a single
-                    // byte.
+                    // For CRLF the last byte, LF, is the EOS byte, since the driver matches a single
+                    // byte; a read then takes the whole terminator.
                     case CommunicationBase.TERMINATOR_TYPE.CRLF:
-                        eosChar = Convert.ToByte('\r');
+                        eosChar = Convert.ToByte('\n');
                         break;
                     case CommunicationBase.TERMINATOR_TYPE.CR:
                         eosChar = Convert.ToByte('\r');
@@ -266,13 +266,11 @@ namespace Communication
                 }
                 else
                 {
-                    sendData = sendData + suffixString;
+                    // In EOI mode the suffix is written below as its own message.
                 }
 
                 GPIBDevice.Write(sendData);
 
-                // In EOI mode the suffix is already in sendData, so it is written twice, once more
-                // as its own message.
                 if (suffixString != "" && this.TerminationMethod == TERMINATION_METHOD.EOI)
                 {
                     GPIBDevice.Write(suffixString);
@@ -281,8 +279,8 @@ namespace Communication
                 // data logging
                 if (SendNotify != null)
                 {
-                    // In this class the log shows the text with terminator and suffix, unlike the
-                    // LAN and serial sends.
+                    // In this class the log shows the text with terminator and, in the EOS modes,
+                    // suffix, unlike the LAN and serial sends.
                     SendNotify.Execute(sendData);
                 }
                 bRet = true;
@@ -302,7 +300,7 @@ namespace Communication
         /// <param name="SendLength">Length of data to be sent[Byte]</param>
         public override bool Send(ref byte[] sendData, int sendLength)
         {
-            byte[] bytesSend = new byte[1];
+            byte[] bytesSend = new byte[sendLength];
             int i = 0;
             bool bRet = true;
 
@@ -312,12 +310,11 @@ namespace Communication
             }
             try
             {
-                // One write per byte, so each byte goes out as its own GPIB message with its own
+                // The bytes go out in one write, so the instrument gets one GPIB message with one
                 // end marker.
                 for(i=0; i<=(sendLength-1); i++)
                 {
-                    bytesSend[0] = sendData[i];
-                    GPIBDevice.Write(bytesSend);
+                    bytesSend[i] = sendData[i];
 
                     // data logging
                     if (SendNotify != null)
@@ -325,10 +322,11 @@ namespace Communication
                         SendNotify.Execute(i + 1);
                     }
                 }
+                GPIBDevice.Write(bytesSend);
                 // data logging
                 if (SendNotify != null)
                 {
-                    SendNotify.Execute(Encoding.ASCII.GetString(sendData));
+                    SendNotify.Execute(Encoding.ASCII.GetString(sendData, 0, sendLength));
                 }
 
                 bRet = true;

@@ -110,11 +110,17 @@ namespace Communication
                 // same end marker as Send.
                 SerialPort.NewLine = @TerminateString; // bug fix 21May2014
                 // These helpers write to SerialPort, so they must run after it is created here;
-                // called on their own before Open they fail.
-                SetFlowControl(FlowControl);
-                SetParityCheck(ParityCheck);
+                // called on their own before Open they fail. A setting the port refuses fails the
+                // open; the helper has already shown why.
+                if (!SetFlowControl(FlowControl) || !SetParityCheck(ParityCheck))
+                {
+                    return false;
+                }
                 SerialPort.DataBits = DataBit;
-                SetStopBit(StopBit);
+                if (!SetStopBit(StopBit))
+                {
+                    return false;
+                }
                 SerialPort.WriteTimeout = SendAndReceiveTimeout;
                 SerialPort.ReadTimeout = SendAndReceiveTimeout;
                 SerialPort.ReadBufferSize = 65536;
@@ -229,7 +235,7 @@ namespace Communication
                 }
                 if (SendNotify != null)
                 {
-                    SendNotify.Execute(System.Text.Encoding.ASCII.GetString(sendData));
+                    SendNotify.Execute(System.Text.Encoding.ASCII.GetString(sendData, 0, sendLength));
                 }
 
                 bRet = true;

@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Communication;
 using Data;
 using Xunit;
@@ -75,6 +78,29 @@ namespace LormeNix.Tests
                 Assert.Equal("ST4030", reply.Split(',')[1]);
                 link.Close();
             }
+        }
+
+        [Fact]
+        public void LanLinkGivesUpABlockWhenTheInstrumentClosesTheConnectionBeforeItsEnd()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var link = new CommunicationLan(CommunicationBase.INTERFACE_TYPE.LAN, CommunicationBase.TERMINATOR_TYPE.CRLF,
+                IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            Assert.True(link.Open());
+            using (var instrument = listener.AcceptTcpClient())
+            {
+                instrument.GetStream().Write(new byte[] { 1, 2, 3 }, 0, 3);
+            }
+            listener.Stop();
+            var buffer = new byte[10];
+            int length = 0;
+            var read = Task.Run(() => link.Receive(ref buffer, 10, ref length));
+
+            Assert.True(read.Wait(5000), "Receive still waiting after the connection closed");
+            Assert.False(read.Result);
+            Assert.Equal(3, length);
+            link.Close();
         }
 
         [Fact]
