@@ -9,7 +9,7 @@ namespace Component
         #region --- フィールド ---
 
         /// <summary>
-        /// Null allows only digits and backspace.
+        /// Null allows only digits, backspace and the copy, paste and cut keys.
         /// </summary>
         private Char[] allowKeyChars;
 
@@ -43,7 +43,7 @@ namespace Component
         #region --- 初期化 ---
         public NumericTextBox()
         {
-            this.ImeMode = ImeMode.Disable; //入力ﾓｰﾄﾞ
+            base.ImeMode = ImeMode.Disable; //入力ﾓｰﾄﾞ
             this.allowKeyChars = null;      //入力できない文字(全部)
 
             this.NumericFormat = "F0"; //書式
@@ -66,9 +66,9 @@ namespace Component
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            // キーがBackSpaceかどうか調べる
-            if (e.KeyChar != '\b' && !char.IsDigit(e.KeyChar))
-            {//BackSpaceと数字以外は入力しないようにする
+            // キーがBackSpaceかクリップボード操作(Ctrl+C/Ctrl+V/Ctrl+X)かどうか調べる
+            if (e.KeyChar != '\b' && e.KeyChar != '\u0003' && e.KeyChar != '\u0016' && e.KeyChar != '\u0018' && !char.IsDigit(e.KeyChar))
+            {//BackSpace、クリップボード操作と数字以外は入力しないようにする
                 if (allowKeyChars == null || Array.IndexOf(allowKeyChars, e.KeyChar) < 0)
                 {//allowKeyCharsに登録されていないキーだった場合は無視する
                     e.Handled = true;

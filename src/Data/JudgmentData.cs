@@ -153,8 +153,8 @@ namespace Data
         /// <param name="judgmentData">判定データ</param>
         public JudgmentData(JudgmentData judgmentData)
         {
-            // A null source or a null list throws; the exception is swallowed, leaving later
-            // fields at their defaults.
+            // A null source throws; the exception is swallowed, leaving later fields at their
+            // defaults. A null list is copied as null.
             try
             {
                 // コピー実行
@@ -170,13 +170,13 @@ namespace Data
                 WaveLapcResult = judgmentData.WaveLapcResult;
                 // The new list holds the same LcRcData objects as the source, so editing an
                 // element shows through both records.
-                AreaLcRcValue = new List<LcRcData>(judgmentData.AreaLcRcValue);
+                AreaLcRcValue = judgmentData.AreaLcRcValue == null ? null : new List<LcRcData>(judgmentData.AreaLcRcValue);
                 AreaLcrcResult = judgmentData.AreaLcrcResult;
                 DischargeValue = judgmentData.DischargeValue;
                 DischargeResult = judgmentData.DischargeResult;
                 // Shallow like the line above: PulseJudgment objects are shared, only the list is
                 // new.
-                PulseJudgment = new List<PulseJudgment>(judgmentData.PulseJudgment);
+                PulseJudgment = judgmentData.PulseJudgment == null ? null : new List<PulseJudgment>(judgmentData.PulseJudgment);
             }
             catch (Exception)
             {

@@ -40,22 +40,20 @@ namespace Data
         /// <summary>
         /// Copies another TestData. The lists are new, but the PointData[] arrays in
         /// TestVoltageData and DischargeData are the same array objects as the source's, so writing
-        /// a point through either object changes both. Any exception is swallowed. A member that
-        /// fails, such as one whose source part is null, stays null, and so do all the members
-        /// after it.
+        /// a point through either object changes both. A member whose source part is null stays
+        /// null; the members after it are still copied.
         /// </summary>
         public TestData(TestData testData)
         {
             try {
-                this.ConditionData = new ConditionData(testData.ConditionData);
-                // new List<T>(collection) throws on a null source, which ends the copy at this
-                // member.
-                this.ReferenceVoltageData = new List<PointData>(testData.ReferenceVoltageData);
-                this.TestVoltageData = new List<PointData[]>(testData.TestVoltageData);
-                this.DischargeData = new List<PointData[]>(testData.DischargeData);
-                this.JudgmentData = new JudgmentData(testData.JudgmentData);
-                this.LcrcRangeData = new RangeData(testData.LcrcRangeData);
-                this.GraphData = new GraphData(testData.GraphData);
+                this.ConditionData = testData.ConditionData == null ? null : new ConditionData(testData.ConditionData);
+                // A null part (e.g. DischargeData without the discharge option) is kept null.
+                this.ReferenceVoltageData = testData.ReferenceVoltageData == null ? null : new List<PointData>(testData.ReferenceVoltageData);
+                this.TestVoltageData = testData.TestVoltageData == null ? null : new List<PointData[]>(testData.TestVoltageData);
+                this.DischargeData = testData.DischargeData == null ? null : new List<PointData[]>(testData.DischargeData);
+                this.JudgmentData = testData.JudgmentData == null ? null : new JudgmentData(testData.JudgmentData);
+                this.LcrcRangeData = testData.LcrcRangeData == null ? null : new RangeData(testData.LcrcRangeData);
+                this.GraphData = testData.GraphData == null ? null : new GraphData(testData.GraphData);
             } catch (Exception ) {
             }
         }

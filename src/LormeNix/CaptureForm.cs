@@ -208,24 +208,28 @@ namespace LormeNix
                                         {//指定分の数値分得る
 
                                             //ファイル保存
-                                            FileStream file = new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write);
+                                            FileStream file = null;
                                             bool written = true;
                                             try
                                             {
+                                                file = new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write);
                                                 // Writes only the declared payload and drops the
                                                 // terminator, e.g. 123457 - 1 = 123456 bytes.
                                                 file.Write(buffer, 0, data_size - terminate_size);
                                             }
                                             catch (Exception)
                                             {
-                                                // Only write errors are caught here. The stream is
-                                                // still closed below, and no success message
-                                                // follows.
+                                                // Open and write errors are caught here. An opened
+                                                // stream is still closed below, and no success
+                                                // message follows.
                                                 MessageBoxEx.Show(this, Properties.Resources.ErrorFileWriteError, Properties.Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                 written = false;
                                             }
 
-                                            file.Close();
+                                            if (file != null)
+                                            {
+                                                file.Close();
+                                            }
 
                                             if (written)
                                             {

@@ -1295,12 +1295,15 @@ namespace LormeNix
             this.waveformChart.Legends[0].CustomItems.Add(legendItem);
 
             // 放電波形
-            legendItem = new LegendItem();
-            legendItem.Name = Properties.Resources.GraphCaptionPulseDischarge;
-            legendItem.ImageStyle = LegendImageStyle.Line;
-            legendItem.Color = dischargeWaveformColor;
-            legendItem.BorderWidth = 2;
-            this.waveformChart.Legends[0].CustomItems.Add(legendItem);
+            if (showDischargeLegend)
+            {
+                legendItem = new LegendItem();
+                legendItem.Name = Properties.Resources.GraphCaptionPulseDischarge;
+                legendItem.ImageStyle = LegendImageStyle.Line;
+                legendItem.Color = dischargeWaveformColor;
+                legendItem.BorderWidth = 2;
+                this.waveformChart.Legends[0].CustomItems.Add(legendItem);
+            }
 
         }
         /// <summary>

@@ -242,8 +242,9 @@ namespace LormeNix
                 
                 subItemStr[1] = TableDataList[index].Number.ValueToString("D", false);
                 subItemStr[2] = TableDataList[index].Name;
-                // The row is replaced so the new number and name show.
+                // The row is replaced so the new number and name show, coloured by its save state.
                 tableListView.Items[index] = new ListViewItem(subItemStr);
+                tableListView.Items[index].BackColor = saveState == Data.DataBase.SAVE_STATE.SAVED ? System.Drawing.SystemColors.Control : System.Drawing.Color.LightGray;
                 tableListView.Items[index].Selected = true;
                 tableListView.Items[index].Focused = true;
             }

@@ -30,8 +30,17 @@ namespace LormeNix.Tests
                 using (var harness = new Harness())
                 {
                     decimal shownVoltage = 0, shownInterval = 0;
+                    bool[] handled = null;
                     harness.When<SettingForm>(form =>
                     {
+                        // The LC/RC boxes take copy, paste and cut but no letter.
+                        var box = Harness.Get<Component.NumericTextBox>(form, "lcrcAreaPoint1LcNumericTextBox");
+                        handled = new[] { '\u0003', '\u0016', '\u0018', 'a' }.Select(key =>
+                        {
+                            var e = new KeyPressEventArgs(key);
+                            Harness.Call(box, "OnKeyPress", e);
+                            return e.Handled;
+                        }).ToArray();
                         var voltage = Harness.Get<NumericUpDown>(form, "appliedVoltageNumericUpDown");
                         var interval = Harness.Get<NumericUpDown>(form, "appliedIntervalNumericUpDown");
                         shownVoltage = voltage.Value;
@@ -46,6 +55,7 @@ namespace LormeNix.Tests
                     harness.Call("SettingButton_Click", null, EventArgs.Empty);
 
                     Assert.Empty(harness.Messages);
+                    Assert.Equal(new[] { false, false, false, true }, handled);
                     Assert.Equal(before, new[] { (double)shownVoltage, (double)shownInterval });
                     Assert.Equal(new[] { 1500.0, 0.25 }, new[] { instrument.Voltage, instrument.Period });
                     Assert.Equal(5, instrument.AppliedPulses);
@@ -181,11 +191,14 @@ namespace LormeNix.Tests
                     Harness.Get<RadioButton>(form, "monochromeRadioButton").Checked = true;
                     harness.WhenFileDialog(Path.Combine(folder, "monochrome.bmp"));
                     Harness.Click(form, "saveButton");
+                    // A file that can't be written is reported, and the window can still be closed.
+                    harness.WhenFileDialog(Path.Combine(folder, "missing", "unwritable.bmp"));
+                    Harness.Click(form, "saveButton");
                     Harness.Click(form, "closeButton");
                 });
                 harness.Call("ScreenCaptureToolStripMenuItem_Click", null, EventArgs.Empty);
 
-                Assert.Equal(new[] { Resources.ImageAcquireSuccess, Resources.ImageAcquireSuccess }, harness.Messages);
+                Assert.Equal(new[] { Resources.ImageAcquireSuccess, Resources.ImageAcquireSuccess, Resources.ErrorFileWriteError }, harness.Messages);
                 Assert.Equal(StandIn.Screen.Bitmap(harness.Server.Instrument, true), File.ReadAllBytes(Path.Combine(folder, "colour.bmp")));
                 Assert.Equal(StandIn.Screen.Bitmap(harness.Server.Instrument, false), File.ReadAllBytes(Path.Combine(folder, "monochrome.bmp")));
             }
