@@ -89,7 +89,7 @@ namespace Component
         protected override void OnValidated(EventArgs e)
         {
             decimal dResult;
-            if (decimal.TryParse(this.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out dResult))
+            if (decimal.TryParse(this.Text, System.Globalization.NumberStyles.Any, null, out dResult))
             {
                 // Going through the setter rewrites the accepted text in NumericFormat.
                 this.NumericValue = dResult;

@@ -478,9 +478,9 @@ namespace Data
                     sw.WriteLine(textToWrite);
                     textToWrite = string.Format("\"{0:S}\"{1:S}\"{2:D}\"{3:S}\"{4:S}\"", Properties.Resources.FileCaptionRecordLength, listSeparator, this.ConditionData.RecordLength, listSeparator, Properties.Resources.FileCaptionUnitPoint);
                     sw.WriteLine(textToWrite);
-                    // TriggerDelay is written in seconds with three decimals, so any delay below
-                    // 0.0005 s shows as 0.000.
-                    textToWrite = string.Format("\"{0:S}\"{1:S}\"{2:F3}\"{3:S}\"{4:S}\"", Properties.Resources.FileCaptionTriggerDelay, listSeparator, this.ConditionData.TriggerDelay, listSeparator, Properties.Resources.FileCaptionUnitSecond);
+                    // TriggerDelay is written in microseconds with three decimals, so any delay below
+                    // 0.0005 µs shows as 0.000.
+                    textToWrite = string.Format("\"{0:S}\"{1:S}\"{2:F3}\"{3:S}\"{4:S}\"", Properties.Resources.FileCaptionTriggerDelay, listSeparator, this.ConditionData.TriggerDelay, listSeparator, Properties.Resources.FileCaptionUnitMicroSecond);
                     sw.WriteLine(textToWrite);
                     ret = true;
                 }

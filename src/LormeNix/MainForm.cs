@@ -2067,10 +2067,9 @@ namespace LormeNix
                         DataPoint dataPoint = new DataPoint(recordIndex + 1, y);
                         this.waveformChart.Series[TestVoltageSeriesStart + pulseIdx].Points.Add(dataPoint);
 
-                        // Discharge points are added only when discharge display is on at this
-                        // moment. UpdateWaveformGraph later changes colour and visibility only, so
-                        // a series left empty here stays empty.
-                        if (pulseDischargeDisplay)
+                        // Discharge points are added whenever there is discharge data, shown or
+                        // not, since UpdateWaveformGraph later changes colour and visibility only.
+                        if (testData.DischargeData != null)
                         {
                             if (testData.JudgmentData.MeasurementStatus == DataBase.MEASUREMENT_STATUS.NORMAL ||
                                 testData.JudgmentData.MeasurementStatus == DataBase.MEASUREMENT_STATUS.OPEN_ERROR)
@@ -2818,7 +2817,7 @@ namespace LormeNix
                 // ●●●●
                 cols[1] = Properties.Resources.TriggerDelay;
                 cols[2] = Extensions.ValueToString(testData.ConditionData.TriggerDelay, "F3", false);
-                cols[3] = Properties.Resources.UnitSecond;
+                cols[3] = Properties.Resources.UnitMicroSecond;
                 this.testConditionListView.Items.Add(new ListViewItem(cols));
 
             }

@@ -602,11 +602,11 @@ namespace LormeNix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to s.
+        ///   Looks up a localized string similar to µs.
         /// </summary>
-        internal static string FileCaptionUnitSecond {
+        internal static string FileCaptionUnitMicroSecond {
             get {
-                return ResourceManager.GetString("FileCaptionUnitSecond", resourceCulture);
+                return ResourceManager.GetString("FileCaptionUnitMicroSecond", resourceCulture);
             }
         }
         

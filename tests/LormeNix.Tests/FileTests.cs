@@ -83,6 +83,13 @@ namespace LormeNix.Tests
                 Assert.Contains(string.Format(Resources.FileCaptionPulseWave, testData.ConditionData.AppliedPulseNumber), lines[0]);
                 Assert.StartsWith("\"1\"", lines[1]);
                 Assert.Contains(testData.ReferenceVoltageData[0].Value.ToString("E5", System.Globalization.CultureInfo.InvariantCulture), lines[1]);
+
+                var conditions = Path.Combine(folder, "conditions.csv");
+                harness.WhenFileDialog(conditions);
+                tabs.SelectedIndex = 5;
+                harness.Call("SaveButton_Click", null, EventArgs.Empty);
+                Assert.EndsWith("\"" + Resources.FileCaptionUnitMicroSecond + "\"",
+                    File.ReadAllLines(conditions).Single(line => line.StartsWith("\"" + Resources.FileCaptionTriggerDelay + "\"")));
             }
             Directory.Delete(folder, true);
         }

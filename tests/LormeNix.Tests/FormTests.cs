@@ -142,13 +142,24 @@ namespace LormeNix.Tests
                 harness.Call("TestButton_Click", null, EventArgs.Empty);
                 harness.When<GraphForm>(form =>
                 {
+                    Harness.Get<ComboBox>(form, "dischargeWaveformShowComboBox").SelectedIndex = 1;
+                    Harness.Click(form, "okButton");
+                });
+                harness.Call("SetupGraphToolStripMenuItem_Click", null, EventArgs.Empty);
+                // A run drawn with discharge hidden shows its discharge once it is shown again.
+                harness.Call("TestButton_Click", null, EventArgs.Empty);
+                harness.When<GraphForm>(form =>
+                {
                     Harness.Get<ComboBox>(form, "testWaveformShowComboBox").SelectedIndex = 1;
+                    Harness.Get<ComboBox>(form, "dischargeWaveformShowComboBox").SelectedIndex = 0;
                     Harness.Click(form, "okButton");
                 });
                 harness.Call("SetupGraphToolStripMenuItem_Click", null, EventArgs.Empty);
                 var chart = Harness.Get<System.Windows.Forms.DataVisualization.Charting.Chart>(harness.Main, "waveformChart");
                 Assert.True(chart.Series[32].Enabled);
                 Assert.False(chart.Series[33].Enabled);
+                Assert.True(chart.Series[0].Enabled);
+                Assert.Equal(harness.Server.Instrument.RecordLength, chart.Series[0].Points.Count);
             }
         }
 

@@ -41,6 +41,8 @@ namespace LormeNix.Tests
                             Harness.Call(box, "OnKeyPress", e);
                             return e.Handled;
                         }).ToArray();
+                        // Leaving the box reads its text back in the same culture.
+                        Harness.Call(box, "OnValidated", EventArgs.Empty);
                         var voltage = Harness.Get<NumericUpDown>(form, "appliedVoltageNumericUpDown");
                         var interval = Harness.Get<NumericUpDown>(form, "appliedIntervalNumericUpDown");
                         shownVoltage = voltage.Value;
@@ -51,12 +53,13 @@ namespace LormeNix.Tests
                         Harness.Click(form, "okButton");
                     });
                     var instrument = harness.Server.Instrument;
-                    var before = new[] { instrument.Voltage, instrument.Period };
+                    var before = new[] { instrument.Voltage, instrument.Period, instrument.LcrcArea[0] };
                     harness.Call("SettingButton_Click", null, EventArgs.Empty);
 
                     Assert.Empty(harness.Messages);
                     Assert.Equal(new[] { false, false, false, true }, handled);
-                    Assert.Equal(before, new[] { (double)shownVoltage, (double)shownInterval });
+                    Assert.Equal(before.Take(2), new[] { (double)shownVoltage, (double)shownInterval });
+                    Assert.Equal(before[2], instrument.LcrcArea[0]);
                     Assert.Equal(new[] { 1500.0, 0.25 }, new[] { instrument.Voltage, instrument.Period });
                     Assert.Equal(5, instrument.AppliedPulses);
                 }
@@ -93,6 +96,9 @@ namespace LormeNix.Tests
                 Assert.Equal(points, Harness.Get<DataGridView>(harness.Main, "voltageValueGridView").RowCount);
                 var lcrc = Harness.Get<Chart>(harness.Main, "lcrcChart");
                 Assert.Equal(pulses, lcrc.Series[0].Points.Count);
+                var delay = Harness.Get<ListView>(harness.Main, "testConditionListView").Items.Cast<ListViewItem>()
+                    .Single(row => row.SubItems[1].Text == Resources.TriggerDelay);
+                Assert.Equal(Resources.UnitMicroSecond, delay.SubItems[3].Text);
             }
         }
 
