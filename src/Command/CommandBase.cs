@@ -59,7 +59,7 @@ namespace Command
             string[] returnArray;
             bool ret, ret2 = false;
 
-            ret = Communication.SendAndReceive("*IDN?", ref receiveString, 5000);
+            ret = Communication.SendAndReceive("*IDN?", ref receiveString, CommunicationBase.TimeoutDefault);
             // The event register is checked before the reply is parsed, so a command error fails
             // the call even if a reply arrived.
             if (ret) { ret = CheckCommandError(); }
@@ -101,7 +101,7 @@ namespace Command
 
             // No CheckCommandError here: that check calls this method, so calling it back would
             // recurse.
-            if (Communication.SendAndReceive("*ESR?", ref receiveString, 5000))
+            if (Communication.SendAndReceive("*ESR?", ref receiveString, CommunicationBase.TimeoutDefault))
             {
                 receiveString = receiveString.Trim();
                 // The reply must parse into a byte, 0 to 255.
@@ -128,7 +128,7 @@ namespace Command
             var receiveString = "";
             var ret = false;
 
-            if (Communication.SendAndReceive(":ESR0?", ref receiveString, 5000))
+            if (Communication.SendAndReceive(":ESR0?", ref receiveString, CommunicationBase.TimeoutDefault))
             {
                 receiveString = receiveString.Trim();
                 if (receiveString.StringToValue(out registerValue, true))
@@ -149,7 +149,7 @@ namespace Command
         /// </summary>
         /// <param name="receiveTimeout">受信のタイムアウト時間[ms]</param>
         /// <returns>成否</returns>
-        public bool ReceiveOperationComplete(int receiveTimeout = 60000)
+        public bool ReceiveOperationComplete(int receiveTimeout = CommunicationBase.TimeoutMedium)
         {
             var receiveString = "";
             bool ret, ret2 = false;
@@ -193,7 +193,7 @@ namespace Command
             var receiveString = "";
             bool ret, ret2 = false;
 
-            ret = Communication.SendAndReceive(":HEADer?", ref receiveString, 5000);
+            ret = Communication.SendAndReceive(":HEADer?", ref receiveString, CommunicationBase.TimeoutDefault);
             if (ret) { ret = CheckCommandError(); }
             if (ret)
             {
@@ -245,7 +245,7 @@ namespace Command
             var receiveString = "";
             bool ret, ret2 = false;
 
-            ret = Communication.SendAndReceive(":FORMat:LONG?", ref receiveString, 5000);
+            ret = Communication.SendAndReceive(":FORMat:LONG?", ref receiveString, CommunicationBase.TimeoutDefault);
             if (ret) { ret = CheckCommandError(); }
             if (ret)
             {
@@ -295,7 +295,7 @@ namespace Command
             var receiveString = "";
             bool ret, ret2 = false;
 
-            ret = Communication.SendAndReceive(":TRANsmit:TERMinator?", ref receiveString, 5000);
+            ret = Communication.SendAndReceive(":TRANsmit:TERMinator?", ref receiveString, CommunicationBase.TimeoutDefault);
             if (ret) { ret = CheckCommandError(); }
             if (ret)
             {

@@ -65,7 +65,7 @@ namespace Command
                     sendString = ":TABLe:SAVE? " + tableNumberString;
                     // A send or receive failure ends the loop at once, with no further slots
                     // queried.
-                    if (false == Communication.SendAndReceive(sendString, ref receiveString, 5000)) { ret = false; break; }
+                    if (false == Communication.SendAndReceive(sendString, ref receiveString, CommunicationBase.TimeoutDefault)) { ret = false; break; }
                     // A reply missing from SaveStateDictionary is a protocol error, reported with
                     // class id 8, step 1.
                     if (false == Functions.SearchDictionaryByValue<DataBase.SAVE_STATE>(ref DataBase.SaveStateDictionary, receiveString.Trim(), ref saveState))
@@ -79,7 +79,7 @@ namespace Command
                     {
                         tableNumberString = tableNumber.ValueToString("D", true);
                         sendString = ":TABLe:NAME? " + tableNumberString;
-                        if (false == Communication.SendAndReceive(sendString, ref receiveString, 5000)) { ret = false; break; }
+                        if (false == Communication.SendAndReceive(sendString, ref receiveString, CommunicationBase.TimeoutDefault)) { ret = false; break; }
                         tableName = receiveString;
                     }
                     else

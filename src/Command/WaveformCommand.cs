@@ -118,8 +118,8 @@ namespace Command
                     var timeOut =
                         Communication.InterfaceType ==
                         CommunicationBase.INTERFACE_TYPE.RS232C
-                            ? 180000
-                            : 60000;
+                            ? CommunicationBase.TimeoutLong
+                            : CommunicationBase.TimeoutMedium;
 
                     if (!Communication.SendAndReceive(":REFerence:DATA? VOLTage", ref messageRead, // 問い合わせ
                         timeOut))
@@ -216,8 +216,8 @@ namespace Command
             // is 3,600,000 ms.
             var timeOut = Communication.InterfaceType ==
                           CommunicationBase.INTERFACE_TYPE.RS232C
-                              ? 3600000
-                              : 60000;
+                              ? CommunicationBase.TimeoutLongLongLong
+                              : CommunicationBase.TimeoutMedium;
 
             if (!Communication.SendAndReceive(":FETCh:WAVeform? VOLTage,ALL", ref messageRead, // 問い合わせ
                 timeOut))
@@ -327,8 +327,8 @@ namespace Command
 
             var timeOut = Communication.InterfaceType ==
                           CommunicationBase.INTERFACE_TYPE.RS232C
-                              ? 3600000
-                              : 60000;
+                              ? CommunicationBase.TimeoutLongLongLong
+                              : CommunicationBase.TimeoutMedium;
 
             if (!Communication.SendAndReceive(":FETCh:WAVeform? DISCharge,ALL", ref messageRead, // 問い合わせ
                 timeOut))

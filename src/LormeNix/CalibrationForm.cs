@@ -121,7 +121,7 @@ namespace LormeNix
                     result = false;
                 }
                 //動作完了（変更待ち）
-                else if (ExecutionCommand.ReceiveOperationComplete(300000) == false)
+                else if (ExecutionCommand.ReceiveOperationComplete(Communication.CommunicationBase.TimeoutLongLong) == false)
                 {
                     result = false;
                 }

@@ -794,7 +794,7 @@ namespace LormeNix
                     if (testCommand.SendSamplingTrigger())
                     {
                         // 測定完了
-                        if (testCommand.ReceiveOperationComplete(180000))
+                        if (testCommand.ReceiveOperationComplete(CommunicationBase.TimeoutLong))
                         {
                             // The steps run in a chain: mode, trigger, completion wait, then data
                             // transfer. Any false result stops the chain and leaves TestData null.
