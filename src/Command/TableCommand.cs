@@ -57,7 +57,7 @@ namespace Command
 
             // After a full pass tableNumber is 256; ReceiveTableSelect then overwrites it with the
             // selected number.
-            for (tableNumber = 1; tableNumber <= 255; tableNumber++)
+            for (tableNumber = DataBase.MinimumTableNumber; tableNumber <= DataBase.MaximumTableNumber; tableNumber++)
             {
                 try
                 {

@@ -1108,7 +1108,7 @@ namespace LormeNix
             this.waveformChart.Series.Add(referenceSeries);
 
             // 測定波形
-            for (index = 0; index < ReferenceVoltageSeries; index++)
+            for (index = 0; index < DataBase.MaximumAppliedPulseNumber; index++)
             {
                 // Index 4 gives the name "TestVoltageSeries(5)", so pulse numbers in names are
                 // one-based. The tooltip reads the number back from between the parentheses.
@@ -1125,7 +1125,7 @@ namespace LormeNix
             // The series stay out of the legend. SetupWaveformGraphLegend supplies three custom
             // items instead, one per kind of wave.
             this.waveformChart.Series[ReferenceVoltageSeries].IsVisibleInLegend = false;
-            for (index = 0; index < ReferenceVoltageSeries; index++)
+            for (index = 0; index < DataBase.MaximumAppliedPulseNumber; index++)
             {
                 // 測定波形
                 this.waveformChart.Series[TestVoltageSeriesStart + index].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
@@ -1481,7 +1481,7 @@ namespace LormeNix
           
             // 32 pulse columns follow No and Reference, giving column indexes 2 to 33. The clear
             // and display methods count on this layout.
-            for (int index = 0; index < ReferenceVoltageSeries; index++)
+            for (int index = 0; index < DataBase.MaximumAppliedPulseNumber; index++)
             {
                 // 詳細データ
                 cellStyle = new DataGridViewCellStyle();
@@ -1546,7 +1546,7 @@ namespace LormeNix
             this.dischargeDetecValueDataGridView.Columns.Add(textColumn);
 
             // 32 pulse columns follow No, giving column indexes 1 to 32.
-            for (int index = 0; index < ReferenceVoltageSeries; index++)
+            for (int index = 0; index < DataBase.MaximumAppliedPulseNumber; index++)
             {
                 // 詳細データ
                 cellStyle = new DataGridViewCellStyle();
@@ -1955,7 +1955,7 @@ namespace LormeNix
             this.waveformChart.Series[ReferenceVoltageSeries].Enabled = false;
 
             // 測定波形，放電値
-            for (int index = 0; index < ReferenceVoltageSeries; index++)
+            for (int index = 0; index < DataBase.MaximumAppliedPulseNumber; index++)
             {
                 // 測定波形
                 this.waveformChart.Series[TestVoltageSeriesStart + index].Points.Clear();
@@ -2293,7 +2293,7 @@ namespace LormeNix
         private void ClearVoltageValueGrid()
         {
             // 詳細データ
-            for (int index = 0; index < ReferenceVoltageSeries + 2; index++)
+            for (int index = 0; index < DataBase.MaximumAppliedPulseNumber + 2; index++)
             {
                 // Hides all 34 columns: No, Reference and Pulse 1 to 32, the layout built in
                 // SetupVoltageValueGridView.
@@ -2352,7 +2352,7 @@ namespace LormeNix
         private void ClearDischargeDetectValueGrid()
         {
             // 詳細データ
-            for (int index = 0; index < ReferenceVoltageSeries + 1; index++)
+            for (int index = 0; index < DataBase.MaximumAppliedPulseNumber + 1; index++)
             {
                 // Hides all 33 columns: No and Pulse 1 to 32. This grid has no reference column,
                 // hence the +1 rather than +2.
@@ -2908,7 +2908,7 @@ namespace LormeNix
             this.waveformChart.Series[ReferenceVoltageSeries].Enabled = referenceVoltageDisplay;
 
             // 測定波形および放電波形の表示
-            for (int pulseIdx = 0; pulseIdx < ReferenceVoltageSeries; pulseIdx++)
+            for (int pulseIdx = 0; pulseIdx < DataBase.MaximumAppliedPulseNumber; pulseIdx++)
             {
                 // 測定波形
                 this.waveformChart.Series[TestVoltageSeriesStart + pulseIdx].Color = pulseVoltageWaveformColor;

@@ -778,7 +778,7 @@ namespace LormeNix
             };
             RecordLengthList = new List<KeyValuePair<string, int>>();
             // Eight entries: 1001, 2001, and so on up to 8001.
-            for (int length = 1001; length <= 8001; length += 1000)
+            for (int length = Data.DataBase.MinimumRecordLength; length <= Data.DataBase.MaximumRecordLength; length += Data.DataBase.RecordNumberStep)
             {
                 RecordLengthList.Add(new KeyValuePair<string, int>(Extensions.ValueToString(length, "D"), length));
             }
@@ -786,7 +786,7 @@ namespace LormeNix
             // boxes bound to one list object on the same BindingContext share a CurrencyManager
             // and would move their selections together.
             DischargeDataLengthList = new List<KeyValuePair<string, int>>();
-            for (int length = 1001; length <= 8001; length += 1000)
+            for (int length = Data.DataBase.MinimumDischargeDataLength; length <= Data.DataBase.MaximumDischargeDataLength; length += Data.DataBase.RecordNumberStep)
             {
                 DischargeDataLengthList.Add(new KeyValuePair<string, int>(Extensions.ValueToString(length, "D"), length));
             }
@@ -828,47 +828,47 @@ namespace LormeNix
             // throws ArgumentOutOfRangeException for a Value outside Minimum..Maximum, while a
             // later Minimum or Maximum clamps Value instead of throwing.
             appliedVoltageNumericUpDown.Value = 100;
-            appliedVoltageNumericUpDown.Minimum = 100;
+            appliedVoltageNumericUpDown.Minimum = (decimal)Data.DataBase.MinimumAppliedVoltage;
             // The voltage runs from 100 in steps of 10, up to 3300 for ST4030 or 4200 for any
             // other model.
             if (InstrumentModel == Data.DataBase.INSTRUMENT_MODEL.ST4030)
             {
-                appliedVoltageNumericUpDown.Maximum = 3300;
+                appliedVoltageNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumAppliedVoltageST4030;
             }
             else
             {
-                appliedVoltageNumericUpDown.Maximum = 4200;
+                appliedVoltageNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumAppliedVoltageST4030A;
             }
             appliedVoltageNumericUpDown.ImeMode = ImeMode.Disable;
             appliedVoltageNumericUpDown.TextAlign = HorizontalAlignment.Right;
             appliedPulseNumericUpDown.DecimalPlaces = 0;
             appliedPulseNumericUpDown.Increment = 1;
             appliedPulseNumericUpDown.Value = 1;
-            appliedPulseNumericUpDown.Minimum = 1;
-            appliedPulseNumericUpDown.Maximum = 32;
+            appliedPulseNumericUpDown.Minimum = Data.DataBase.MinimumAppliedPulseNumber;
+            appliedPulseNumericUpDown.Maximum = Data.DataBase.MaximumAppliedPulseNumber;
             appliedPulseNumericUpDown.ImeMode = ImeMode.Disable;
             appliedPulseNumericUpDown.TextAlign = HorizontalAlignment.Right;
             degaussPulseNumericUpDown.DecimalPlaces = 0;
             degaussPulseNumericUpDown.Increment = 1;
-            degaussPulseNumericUpDown.Maximum = 10;
+            degaussPulseNumericUpDown.Maximum = Data.DataBase.MaximumDegaussPulseNumber;
             degaussPulseNumericUpDown.Value = 0;
-            degaussPulseNumericUpDown.Minimum = 0;
+            degaussPulseNumericUpDown.Minimum = Data.DataBase.MinimumDegaussPulseNumber;
             degaussPulseNumericUpDown.ImeMode = ImeMode.Disable;
             degaussPulseNumericUpDown.TextAlign = HorizontalAlignment.Right;
             appliedIntervalNumericUpDown.DecimalPlaces = 3;
             appliedIntervalNumericUpDown.Increment = 0.001m;
             // The interval runs from 0.050 to 1.000 in steps of 0.001.
-            appliedIntervalNumericUpDown.Maximum = 1;
+            appliedIntervalNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumAppliedInterval;
             appliedIntervalNumericUpDown.Value = 0.05m;
-            appliedIntervalNumericUpDown.Minimum = 0.05m;
+            appliedIntervalNumericUpDown.Minimum = (decimal)Data.DataBase.MinimumAppliedInterval;
             appliedIntervalNumericUpDown.ImeMode = ImeMode.Disable;
             appliedIntervalNumericUpDown.TextAlign = HorizontalAlignment.Right;
             // 判定条件
             triggerDelayNumericUpDown.DecimalPlaces = 3;
             triggerDelayNumericUpDown.Increment = 0.001m;
-            triggerDelayNumericUpDown.Maximum = 9.999m;
+            triggerDelayNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumTriggerDelay;
             triggerDelayNumericUpDown.Value = 0;
-            triggerDelayNumericUpDown.Minimum = 0;
+            triggerDelayNumericUpDown.Minimum = (decimal)Data.DataBase.MinimumTriggerDelay;
             triggerDelayNumericUpDown.ImeMode = ImeMode.Disable;
             triggerDelayNumericUpDown.TextAlign = HorizontalAlignment.Right;
             lcrcAreaPoint1LcNumericTextBox.TextAlign = HorizontalAlignment.Right;
@@ -908,25 +908,25 @@ namespace LormeNix
             lcrcAreaPoint4RcNumericTextBox.NumericValue = 0;
             dischargeFixedLimitNumericUpDown.DecimalPlaces = 0;
             dischargeFixedLimitNumericUpDown.Increment = 1;
-            dischargeFixedLimitNumericUpDown.Maximum = 999;
+            dischargeFixedLimitNumericUpDown.Maximum = Data.DataBase.MaximumDischargeFixedLimit;
             dischargeFixedLimitNumericUpDown.Value = 0;
-            dischargeFixedLimitNumericUpDown.Minimum = 0;
+            dischargeFixedLimitNumericUpDown.Minimum = Data.DataBase.MinimumDischargeFixedLimit;
             dischargeFixedLimitNumericUpDown.ImeMode = ImeMode.Disable;
             dischargeFixedLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             dischargeAutoLimitNumericUpDown.DecimalPlaces = 0;
             dischargeAutoLimitNumericUpDown.Increment = 1;
             // The auto limit runs 3..100. Value 3 is set before Minimum 3 so it never lies outside
             // the range.
-            dischargeAutoLimitNumericUpDown.Maximum = 100;
+            dischargeAutoLimitNumericUpDown.Maximum = Data.DataBase.MaximumDischargeAutoLimit;
             dischargeAutoLimitNumericUpDown.Value = 3;
-            dischargeAutoLimitNumericUpDown.Minimum = 3;
+            dischargeAutoLimitNumericUpDown.Minimum = Data.DataBase.MinimumDischargeAutoLimit;
             dischargeAutoLimitNumericUpDown.ImeMode = ImeMode.Disable;
             dischargeAutoLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             areaLimitNumericUpDown.DecimalPlaces = 2;
             areaLimitNumericUpDown.Increment = 0.01m;
-            areaLimitNumericUpDown.Maximum = 99.99m;
+            areaLimitNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumAreaLimit;
             areaLimitNumericUpDown.Value = 0;
-            areaLimitNumericUpDown.Minimum = 0;
+            areaLimitNumericUpDown.Minimum = (decimal)Data.DataBase.MinimumAreaLimit;
             areaLimitNumericUpDown.ImeMode = ImeMode.Disable;
             areaLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             areaScopeBeginNumericUpDown.DecimalPlaces = 0;
@@ -947,9 +947,9 @@ namespace LormeNix
             areaScopeEndNumericUpDown.TextAlign = HorizontalAlignment.Right;
             diffAreaLimitNumericUpDown.DecimalPlaces = 2;
             diffAreaLimitNumericUpDown.Increment = 0.01m;
-            diffAreaLimitNumericUpDown.Maximum = 99.99m;
+            diffAreaLimitNumericUpDown.Maximum = (decimal)Data.DataBase.MaximumDiffAreaLimit;
             diffAreaLimitNumericUpDown.Value = 0;
-            diffAreaLimitNumericUpDown.Minimum = 0;
+            diffAreaLimitNumericUpDown.Minimum = (decimal)Data.DataBase.MinimumDiffAreaLimit;
             diffAreaLimitNumericUpDown.ImeMode = ImeMode.Disable;
             diffAreaLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             diffAreaScopeBeginNumericUpDown.DecimalPlaces = 0;
@@ -968,9 +968,9 @@ namespace LormeNix
             diffAreaScopeEndNumericUpDown.TextAlign = HorizontalAlignment.Right;
             flutterLimitNumericUpDown.DecimalPlaces = 0;
             flutterLimitNumericUpDown.Increment = 1;
-            flutterLimitNumericUpDown.Maximum = 999999;
+            flutterLimitNumericUpDown.Maximum = Data.DataBase.MaximumFlutterLimit;
             flutterLimitNumericUpDown.Value = 0;
-            flutterLimitNumericUpDown.Minimum = 0;
+            flutterLimitNumericUpDown.Minimum = Data.DataBase.MinimumFlutterLimit;
             flutterLimitNumericUpDown.ImeMode = ImeMode.Disable;
             flutterLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             flutterScopeBeginNumericUpDown.DecimalPlaces = 0;
@@ -989,9 +989,9 @@ namespace LormeNix
             flutterScopeEndNumericUpDown.TextAlign = HorizontalAlignment.Right;
             laplacianLimitNumericUpDown.DecimalPlaces = 0;
             laplacianLimitNumericUpDown.Increment = 1;
-            laplacianLimitNumericUpDown.Maximum = 999999;
+            laplacianLimitNumericUpDown.Maximum = Data.DataBase.MaximumLaplacianLimit;
             laplacianLimitNumericUpDown.Value = 0;
-            laplacianLimitNumericUpDown.Minimum = 0;
+            laplacianLimitNumericUpDown.Minimum = Data.DataBase.MinimumLaplacianLimit;
             laplacianLimitNumericUpDown.ImeMode = ImeMode.Disable;
             laplacianLimitNumericUpDown.TextAlign = HorizontalAlignment.Right;
             laplacianScopeBeginNumericUpDown.DecimalPlaces = 0;

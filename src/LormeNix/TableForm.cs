@@ -39,7 +39,7 @@ namespace LormeNix
             ExecutionState = EXECUTION_STATE.IDLE;
 
             // Capacity matches the 255 rows that ReadTableData expects.
-            TableDataList = new List<Data.TableData>(255);
+            TableDataList = new List<Data.TableData>(Data.DataBase.MaximumTableNumber);
 
             // Table numbers are 1-based and map to list index number - 1; table 3 is index 2.
             SelectTableNumber = 0;
@@ -173,7 +173,7 @@ namespace LormeNix
 
             tableListView.Items.Clear();
             
-            for (int index = 1; index <= 255; index++)
+            for (int index = 1; index <= Data.DataBase.MaximumTableNumber; index++)
             {
                 subItemStr[1] = TableDataList[index - 1].Number.ValueToString("D", false);
                 subItemStr[2] = TableDataList[index - 1].Name;
