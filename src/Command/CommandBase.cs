@@ -55,7 +55,7 @@ namespace Command
             // *IDN? reply must be exactly four comma-separated fields: maker, model, serial,
             // revision.
             var receiveString = "";
-            string[] mozi = {","};
+            string[] separator = {","};
             string[] returnArray;
             bool ret, ret2 = false;
 
@@ -65,7 +65,7 @@ namespace Command
             if (ret) { ret = CheckCommandError(); }
             if (ret)
             {
-                returnArray = receiveString.Split(mozi, StringSplitOptions.None);
+                returnArray = receiveString.Split(separator, StringSplitOptions.None);
                 // Any other field count, including a comma inside a field, is reported as a
                 // protocol error and leaves the out values unchanged.
                 if (4 == returnArray.Length)

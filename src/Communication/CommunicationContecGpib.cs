@@ -412,7 +412,7 @@ namespace Communication
         public override bool Receive(ref byte[] receiveData, int receiveLength, ref int resultLength)
         {
             byte[] byteData = new byte[receiveLength];
-            uint sizeDataSize, sizeResult;
+            uint remainingSize, sizeResult;
             int i;
             string msg;
             uint result;
@@ -428,7 +428,7 @@ namespace Communication
             Parameter[1] = SlaveAddress;
             Parameter[2] = MyAddress;
 
-            sizeDataSize = (uint)receiveLength;
+            remainingSize = (uint)receiveLength;
 
             result = ContecGpib.Timeout(30000);
 
@@ -436,7 +436,7 @@ namespace Communication
             resultLength = 0;
             while (true)
             {
-                sizeResult = sizeDataSize;
+                sizeResult = remainingSize;
 
                 result = ContecGpib.ListenBinary(Parameter, ref sizeResult, byteData);
                 // Code 128 means more data is still waiting, so it is not treated as an error; the
@@ -457,7 +457,7 @@ namespace Communication
                     receiveData[resultLength + i] = byteData[i];
                 }
                 resultLength += (int)sizeResult;
-                sizeDataSize -= sizeResult;
+                remainingSize -= sizeResult;
 
                 if (ReceiveNotify != null)
                 {

@@ -364,7 +364,7 @@ namespace Communication
             // Reads one byte at a time until nothing is buffered; only data already arrived is
             // dropped, not data still in transit.
             byte[] bytesRecive = new byte[1];
-            int timeOldTimeout;
+            int oldTimeout;
             bool bRet = true;
 
             if (!InterfaceOpen)
@@ -372,7 +372,7 @@ namespace Communication
                 return false;
             }
 
-            timeOldTimeout = TcpClient.ReceiveTimeout;
+            oldTimeout = TcpClient.ReceiveTimeout;
             // A 1 ms timeout keeps a read from hanging if DataAvailable reported bytes that a read
             // then cannot get.
             TcpClient.ReceiveTimeout = 1;
@@ -392,7 +392,7 @@ namespace Communication
                 bRet = false;
             }
             // Restored outside the try so the normal timeout comes back even after an error.
-            TcpClient.ReceiveTimeout = timeOldTimeout;
+            TcpClient.ReceiveTimeout = oldTimeout;
             return bRet;
         }
         #endregion

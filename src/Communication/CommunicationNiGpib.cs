@@ -383,7 +383,7 @@ namespace Communication
         /// <param name="resultLength">Actually received data length [Byte]</param>
         public override bool Receive(ref byte[] receiveData, int receiveLength, ref int resultLength)
         {
-            TimeoutValue GpibTimeout;
+            TimeoutValue oldTimeout;
             byte[] responseByteArray = new byte[receiveLength];
             int targetByte = receiveLength;
             int lastReceiveCount = 0;
@@ -395,7 +395,7 @@ namespace Communication
                 return false;
             }
             // Saved before the temporary 30 s timeout so it can be put back after the transfer.
-            GpibTimeout = GPIBDevice.IOTimeout;
+            oldTimeout = GPIBDevice.IOTimeout;
             GPIBDevice.IOTimeout = TimeoutValue.T30s;
 
             try
@@ -432,7 +432,7 @@ namespace Communication
             }
 
             // Restored outside the try so errors do not leave the 30 s timeout in place.
-            GPIBDevice.IOTimeout = GpibTimeout;
+            GPIBDevice.IOTimeout = oldTimeout;
             return bRet;
         }
 
@@ -440,7 +440,7 @@ namespace Communication
         public override bool DiscardReceive()
         {
             byte[] bytesRecive = new byte[1];
-            TimeoutValue GpibTimeout;
+            TimeoutValue oldTimeout;
             GpibStatusFlags statusFlags;
 
             bool bRet = true;
@@ -449,7 +449,7 @@ namespace Communication
             {
                 return false;
             }
-            GpibTimeout = GPIBDevice.IOTimeout;
+            oldTimeout = GPIBDevice.IOTimeout;
             // A 10 µs timeout makes each read return or fail almost at once, so the loop stops as
             // soon as the device has no more to give.
             GPIBDevice.IOTimeout = TimeoutValue.T10us;
@@ -477,7 +477,7 @@ namespace Communication
                     bRet = false;
                 }
             }
-            GPIBDevice.IOTimeout = GpibTimeout;
+            GPIBDevice.IOTimeout = oldTimeout;
             return bRet;
         }
         #endregion

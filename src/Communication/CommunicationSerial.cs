@@ -108,7 +108,7 @@ namespace Communication
                 SerialPort.RtsEnable = true; // overwrite parameter [20 Oct 2015]
                 // NewLine follows the terminator, so the library's line reads and writes use the
                 // same end marker as Send.
-                SerialPort.NewLine = @TerminateString; // bug fix 21May2014
+                SerialPort.NewLine = TerminateString; // bug fix 21May2014
                 // These helpers write to SerialPort, so they must run after it is created here;
                 // called on their own before Open they fail. A setting the port refuses fails the
                 // open; the helper has already shown why.
@@ -287,7 +287,7 @@ namespace Communication
         /// <param name="resultLength">Actually received data length [Byte]</param>
         public override bool Receive(ref byte[] receiveData, int receiveLength, ref int resultLength)
         {
-            int recivByte;
+            int receivedByte;
             int targetByte = receiveLength;
             int readByte;
             bool bRet = true;
@@ -302,10 +302,10 @@ namespace Communication
                 // 21 Oct 2015, support read byte beyond EOS
                 if (receiveLength == 1)
                 {
-                    recivByte = SerialPort.ReadByte(); // added 20 Oct 2015
-                    if (recivByte != -1)
+                    receivedByte = SerialPort.ReadByte(); // added 20 Oct 2015
+                    if (receivedByte != -1)
                     {
-                        receiveData[0] = (byte)recivByte;
+                        receiveData[0] = (byte)receivedByte;
                         resultLength = 1;
                     }
                 }

@@ -77,7 +77,7 @@ namespace Data
         {
             // Reports false only if an allocation throws; settings created before the failure stay
             // assigned.
-            bool Register = true;
+            bool Result = true;
             try
             {
                 ReferenceSetting = new GraphCondition();
@@ -87,9 +87,9 @@ namespace Data
             }
             catch (Exception)
             {
-                Register = false;
+                Result = false;
             }
-            return Register;
+            return Result;
         }
 
         /// <summary>

@@ -104,10 +104,10 @@ namespace Data
                     gridData.No = i + 1;
                     // SamplingRange is 1-based, so setting 1 selects SamplingInterval[0]. A value
                     // of 0 gives index -1, which throws and makes the method return false.
-                    int limit = (int)this.ConditionData.SamplingRange - 1;
+                    int intervalIndex = (int)this.ConditionData.SamplingRange - 1;
                     // Time of point i is i times the interval. With an interval of 2e-8, point 3
                     // (No = 4) is at 6e-8.
-                    gridData.Time = SamplingInterval[limit] * i;
+                    gridData.Time = SamplingInterval[intervalIndex] * i;
                     gridData[0] = this.ReferenceVoltageData[i].Value;
                     for (int j = 0; j < this.ConditionData.AppliedPulseNumber; j++) {
                         gridData[j + 1] = this.TestVoltageData[j][i].Value;
@@ -133,8 +133,8 @@ namespace Data
                 for (int i = 0; i < this.ConditionData.RecordLength; i++) {
                     GridData gridData = new GridData();
                     gridData.No = i + 1;
-                    int limit = (int)this.ConditionData.SamplingRange - 1;
-                    gridData.Time = SamplingInterval[limit] * i;
+                    int intervalIndex = (int)this.ConditionData.SamplingRange - 1;
+                    gridData.Time = SamplingInterval[intervalIndex] * i;
                     for (int j = 0; j < this.ConditionData.AppliedPulseNumber; j++) {
                         gridData[j + 1] = this.DischargeData[j][i].Value;
                     }

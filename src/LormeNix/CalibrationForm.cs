@@ -1,5 +1,4 @@
 using System;
-using cd = Data.DataBase;
 using System.Windows.Forms;
 using Component;
 
@@ -33,7 +32,7 @@ namespace LormeNix
         /// <summary>
         /// Set only when the whole sequence succeeds. On failure it keeps its previous value.
         /// </summary>
-        public cd.CALIBRATION_ERROR CalibrationError { get; set; }          //キャリブレーション実行結果
+        public Data.DataBase.CALIBRATION_ERROR CalibrationError { get; set; }          //キャリブレーション実行結果
 
         #endregion
 
@@ -85,8 +84,8 @@ namespace LormeNix
         private void YesButton_Click(object sender, EventArgs e)
         {
             Cursor cursor;
-            cd.CALIBRATION_TYPE type = cd.CALIBRATION_TYPE.TYPE1;
-            cd.CALIBRATION_ERROR error = cd.CALIBRATION_ERROR.NORMAL;
+            Data.DataBase.CALIBRATION_TYPE type = Data.DataBase.CALIBRATION_TYPE.TYPE1;
+            Data.DataBase.CALIBRATION_ERROR error = Data.DataBase.CALIBRATION_ERROR.NORMAL;
             bool result = true;
 
             //マウスカーソルの保存
@@ -99,7 +98,7 @@ namespace LormeNix
             SetupControlStatus(EXECUTION_STATE.STARTUP);
 
             //計測モードの送信（設定用）
-            if (ExecutionCommand.SendMeasurementMode(cd.MEASUREMENT_MODE.SETTING) == false)
+            if (ExecutionCommand.SendMeasurementMode(Data.DataBase.MEASUREMENT_MODE.SETTING) == false)
             {
                 // The setting mode is sent first. If it fails, no calibration voltage is sent.
                 result = false;
@@ -109,11 +108,11 @@ namespace LormeNix
                 //校正電圧
                 if (type1RadioButton.Checked)
                 {//Type-Iの場合
-                    type = cd.CALIBRATION_TYPE.TYPE1;
+                    type = Data.DataBase.CALIBRATION_TYPE.TYPE1;
                 }
                 else
                 {//Type-IIの場合
-                    type = cd.CALIBRATION_TYPE.TYPE2;
+                    type = Data.DataBase.CALIBRATION_TYPE.TYPE2;
                 }
                 // Each later step runs only when the step before it succeeded.
                 if (ExecutionCommand.SendCalibrationVoltage(type) == false)

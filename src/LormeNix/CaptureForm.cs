@@ -1,7 +1,6 @@
 using System;
 using System.IO;
-using cs = Communication;
-using g = General;
+using General;
 using System.Windows.Forms;
 using Component;
 
@@ -85,7 +84,7 @@ namespace LormeNix
         {
             // The pattern uses only hyphens and an underscore, so ConvertValidFilename leaves the
             // stamp unchanged.
-            string datetime = g.Extensions.ValueToString(DateTime.Now, "yyyy-MM-dd_HH-mm-ss");
+            string datetime = Extensions.ValueToString(DateTime.Now, "yyyy-MM-dd_HH-mm-ss");
             filenameTextBox.Text = datetime;
         }
 
@@ -132,27 +131,26 @@ namespace LormeNix
 
                     // The terminator arrives after the payload. It is received with the data and
                     // left out of the file.
-                    int terminate_size = ExecutionCommand.Communication.TerminateString.Length;     //終端文字長さ
+                    int terminatorLength = ExecutionCommand.Communication.TerminateString.Length;     //終端文字長さ
 
                     //画像データ送受信
-                    string recvdata;
+                    string command;
                     if (colorRadioButton.Checked)
                     {//カラーファイルの場合
-                        // recvdata holds the outgoing query, not received data.
-                        recvdata = ":HCOPy:DATA? COLor";
+                        command = ":HCOPy:DATA? COLor";
                     }
                     else
                     {//モノクロファイルの場合
-                        recvdata = ":HCOPy:DATA? MONochrome";
+                        command = ":HCOPy:DATA? MONochrome";
                     }
 
                     // If any step below fails, the code leaves the nested chain with no message
                     // and reaches the IDLE reset at the end.
-                    if (ExecutionCommand.Communication.Send(recvdata))
+                    if (ExecutionCommand.Communication.Send(command))
                     {
-                        int size_size, data_size = 0;
+                        int digitCount, dataLength = 0;
                         int size = 0;
-                        string data = "";
+                        string lengthText = "";
                         
                         // The reply is a length-prefixed block: '#', one digit n, then n digits
                         // giving the byte count, then the data. This call reads the '#' byte.
@@ -163,35 +161,35 @@ namespace LormeNix
                             {//バイト数受信
                                 
                                 //str→intに変換
-                                g.Extensions.StringToValue(Convert.ToChar(buffer[0]).ToString(), out size_size);
+                                Extensions.StringToValue(Convert.ToChar(buffer[0]).ToString(), out digitCount);
 
                                 // A digit of zero, or a count larger than the buffer, skips the
                                 // read. Because of short-circuiting, Receive runs only after the
                                 // range check passes.
-                                if (size_size > 0 && size_size <= buffer.Length && ExecutionCommand.Communication.Receive(ref buffer, size_size, ref size))
+                                if (digitCount > 0 && digitCount <= buffer.Length && ExecutionCommand.Communication.Receive(ref buffer, digitCount, ref size))
                                 {//変換した数値分受信
 
                                     // The n ASCII digits form the decimal byte count. For example,
-                                    // "#6123456" gives size_size 6 and data_size 123456.
-                                    for (int counter = 0; counter <= size_size - 1; counter++)
+                                    // "#6123456" gives digitCount 6 and dataLength 123456.
+                                    for (int counter = 0; counter <= digitCount - 1; counter++)
                                     {
                                         //ASCII→strに変換
-                                        data = data + Convert.ToChar(buffer[counter]).ToString();
+                                        lengthText = lengthText + Convert.ToChar(buffer[counter]).ToString();
                                     }
 
                                     //str→intに変換
-                                    g.Extensions.StringToValue(data, out data_size);
+                                    Extensions.StringToValue(lengthText, out dataLength);
 
-                                    // Bounding by buffer.Length - terminate_size keeps the
+                                    // Bounding by buffer.Length - terminatorLength keeps the
                                     // addition below inside the buffer and within int range.
-                                    if (data_size >= 0 && data_size <= buffer.Length - terminate_size)
+                                    if (dataLength >= 0 && dataLength <= buffer.Length - terminatorLength)
                                     {//バッファに収まるデータ長の場合
                                         // Example: 123456 payload bytes with a one-byte terminator
                                         // asks Receive for 123457 bytes.
-                                        data_size = data_size + terminate_size;
+                                        dataLength = dataLength + terminatorLength;
 
                                         //プログレスバーの初期化
-                                        receiveProgressBar.Maximum = data_size;
+                                        receiveProgressBar.Maximum = dataLength;
                                         // Maximum is set before Value. Any value passed to
                                         // UpdateProgress above Maximum would make ProgressBar
                                         // throw.
@@ -204,7 +202,7 @@ namespace LormeNix
                                         // progress reaches UpdateProgress.
                                         ExecutionCommand.Communication.ReceiveNotify = receiveNotify;
 
-                                        if (ExecutionCommand.Communication.Receive(ref buffer, data_size, ref size))
+                                        if (ExecutionCommand.Communication.Receive(ref buffer, dataLength, ref size))
                                         {//指定分の数値分得る
 
                                             //ファイル保存
@@ -215,7 +213,7 @@ namespace LormeNix
                                                 file = new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write);
                                                 // Writes only the declared payload and drops the
                                                 // terminator, e.g. 123457 - 1 = 123456 bytes.
-                                                file.Write(buffer, 0, data_size - terminate_size);
+                                                file.Write(buffer, 0, dataLength - terminatorLength);
                                             }
                                             catch (Exception)
                                             {

@@ -161,7 +161,7 @@ namespace LormeNix
         /// <summary>
         /// LCRC表示範囲
         /// </summary>
-        protected RangeData LcrcDisplayRage;
+        protected RangeData LcrcDisplayRange;
 
         #region グラフデータ
 
@@ -270,7 +270,7 @@ namespace LormeNix
             this.DischargeDetectValueGridData = new List<Data.GridData>();
 
             // LCRC表示範囲
-            this.LcrcDisplayRage = new RangeData();
+            this.LcrcDisplayRange = new RangeData();
 
             // グラフデータ
             this.GraphData = new GraphData();
@@ -653,9 +653,7 @@ namespace LormeNix
         {
             // インタフェース選択画面表示
             InterfaceForm interfaceForm = new InterfaceForm();
-            ApplicationSetting applicationSetting = new ApplicationSetting();
-            applicationSetting = Program.ApplicationVariable.ApplicationSetting;
-            interfaceForm.ApplicationSetting = applicationSetting;
+            interfaceForm.ApplicationSetting = Program.ApplicationVariable.ApplicationSetting;
             // Only OK writes the dialog's setting back to the application-wide setting that
             // OpenCommunicationPort reads.
             if (interfaceForm.ShowDialog() == DialogResult.OK)
@@ -978,10 +976,10 @@ namespace LormeNix
                 this.lcrcChart.ChartAreas[0].AxisX.ScaleView.ZoomReset(0);
                 this.lcrcChart.ChartAreas[0].AxisY.ScaleView.ZoomReset(0);
 
-                this.lcrcChart.ChartAreas[0].AxisX.Minimum = LcrcDisplayRage.LoX;
-                this.lcrcChart.ChartAreas[0].AxisX.Maximum = LcrcDisplayRage.HiX;
-                this.lcrcChart.ChartAreas[0].AxisY.Minimum = LcrcDisplayRage.LoY;
-                this.lcrcChart.ChartAreas[0].AxisY.Maximum = LcrcDisplayRage.HiY;
+                this.lcrcChart.ChartAreas[0].AxisX.Minimum = LcrcDisplayRange.LoX;
+                this.lcrcChart.ChartAreas[0].AxisX.Maximum = LcrcDisplayRange.HiX;
+                this.lcrcChart.ChartAreas[0].AxisY.Minimum = LcrcDisplayRange.LoY;
+                this.lcrcChart.ChartAreas[0].AxisY.Maximum = LcrcDisplayRange.HiY;
 
             }
         }
@@ -1883,10 +1881,10 @@ namespace LormeNix
                     buffer = buffer.Trim();
 
                     // クエリ応答の例外処理
-                    int tmpInt = 0;
+                    int terminatorCode = 0;
                     // A reply that is not an integer is reported with ClassId 99 and codes 1 and
                     // 1, and the method returns false.
-                    if (Extensions.StringToValue(buffer, out tmpInt) == false)
+                    if (Extensions.StringToValue(buffer, out terminatorCode) == false)
                     {
                         string errMsg = string.Format(Properties.Resources.ErrorCommunicationError, MainForm.ClassId, 1, 1);
                         commonCommand.Communication.ErrorProcessing(errMsg);
@@ -1900,7 +1898,7 @@ namespace LormeNix
                         case CommunicationBase.INTERFACE_TYPE.GPIB:
                             {
                                 // GPIB: 0 maps to LF, any other value to CRLF.
-                                if (tmpInt == 0)
+                                if (terminatorCode == 0)
                                 {
                                     this.Communication.TerminatorType = CommunicationBase.TERMINATOR_TYPE.LF;
                                 }
@@ -1916,7 +1914,7 @@ namespace LormeNix
                             {
                                 // Other interfaces: 0 maps to CRLF, any other value to CR. The
                                 // same reply thus means a different terminator on GPIB.
-                                if (tmpInt == 0)
+                                if (terminatorCode == 0)
                                 {
                                     this.Communication.TerminatorType = CommunicationBase.TERMINATOR_TYPE.CRLF;
                                 }
@@ -2236,25 +2234,25 @@ namespace LormeNix
                 if (loXDisplay > loX || hiXDisplay < hiX || loYDisplay > loY || hiYDisplay < hiY)
                 {
                     // 表示上限範囲をデータの最大最小値にする
-                    double mergin_X = (hiX - loX) / 20;
-                    double mergin_Y = (hiY - loY) / 20;
+                    double marginX = (hiX - loX) / 20;
+                    double marginY = (hiY - loY) / 20;
 
                     // リングが完全な円(X軸=Y軸)のとき
-                    if (mergin_X == 0)
+                    if (marginX == 0)
                     {
                         // A zero span, as when every point has the same Lc or the same Rc, would
                         // make the minimum equal the maximum. The fixed 0.00001 keeps the axis
                         // width above zero.
-                        mergin_X = 0.00001;
+                        marginX = 0.00001;
                     }
-                    if (mergin_Y == 0)
+                    if (marginY == 0)
                     {
-                        mergin_Y = 0.00001;
+                        marginY = 0.00001;
                     }
-                    loXDisplay = loX - mergin_X;
-                    hiXDisplay = hiX + mergin_X;
-                    loYDisplay = loY - mergin_Y;
-                    hiYDisplay = hiY + mergin_Y;                    
+                    loXDisplay = loX - marginX;
+                    hiXDisplay = hiX + marginX;
+                    loYDisplay = loY - marginY;
+                    hiYDisplay = hiY + marginY;                    
                 }
 
                 this.lcrcChart.ChartAreas[0].AxisX.Minimum = loXDisplay;
@@ -2263,10 +2261,10 @@ namespace LormeNix
                 this.lcrcChart.ChartAreas[0].AxisY.Maximum = hiYDisplay;
 
                 // ズーム用に現在の表示範囲を保持する
-                LcrcDisplayRage.LoX = this.lcrcChart.ChartAreas[0].AxisX.Minimum;
-                LcrcDisplayRage.HiX = this.lcrcChart.ChartAreas[0].AxisX.Maximum;
-                LcrcDisplayRage.LoY = this.lcrcChart.ChartAreas[0].AxisY.Minimum;
-                LcrcDisplayRage.HiY = this.lcrcChart.ChartAreas[0].AxisY.Maximum;
+                LcrcDisplayRange.LoX = this.lcrcChart.ChartAreas[0].AxisX.Minimum;
+                LcrcDisplayRange.HiX = this.lcrcChart.ChartAreas[0].AxisX.Maximum;
+                LcrcDisplayRange.LoY = this.lcrcChart.ChartAreas[0].AxisY.Minimum;
+                LcrcDisplayRange.HiY = this.lcrcChart.ChartAreas[0].AxisY.Maximum;
    
                 // カーソル機能を有効にする
                 this.lcrcChart.ChartAreas[0].CursorX.IsUserEnabled = true;

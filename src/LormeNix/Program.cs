@@ -33,14 +33,14 @@ namespace LormeNix
             ApplicationVariable.DefaultCulture = Thread.CurrentThread.CurrentCulture.ToString();
             ApplicationSetting settings = null;
             string folder = "";
-            string exe = ((AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
+            string assemblyTitle = ((AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
                 typeof(AssemblyTitleAttribute))).Title;
             try
             {
                 // If this throws, folder stays empty and the settings file name below becomes
                 // relative to the working directory.
                 folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                    "BRILAVEL", exe);
+                    "BRILAVEL", assemblyTitle);
                 //フォルダがなければ作成
                 if (!Directory.Exists(folder))
                     Directory.CreateDirectory(folder);
@@ -54,7 +54,6 @@ namespace LormeNix
             {
                 // Reading happens only when the file exists; otherwise the ApplicationSetting
                 // already held by ApplicationVariable stays in use.
-                settings = new ApplicationSetting();
                 Functions.XmlRead(Properties.Resources.AppName, ApplicationSettingPathname, out settings);
                 ApplicationVariable.ApplicationSetting = settings;
             }

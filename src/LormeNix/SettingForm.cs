@@ -230,8 +230,7 @@ namespace LormeNix
                 }
                 else
                 {
-                    ConditionCommand commandObj = ConditionCommand;
-                    if (!ConditionCommand.Receive(commandObj))
+                    if (!ConditionCommand.Receive(ConditionCommand))
                     {
                         commStatus = false;
                     }
@@ -294,8 +293,7 @@ namespace LormeNix
                 // points are clamped on the way, and their text boxes are updated to the clamped
                 // values.
                 WriteConditionData();
-                ConditionCommand commandObj = ConditionCommand;
-                if (!ConditionCommand.Send(commandObj))
+                if (!ConditionCommand.Send(ConditionCommand))
                 {
                     commStatus = false;
                 }
@@ -1518,14 +1516,14 @@ namespace LormeNix
         /// <summary>
         /// サンプリング時間計算処理
         /// </summary>
-        /// <param name="samplingRange"></param>
+        /// <param name="samplingRangeIndex"></param>
         /// <param name="samplingPoint"></param>
         /// <param name="samplingTime"></param>
         /// <param name="samplingTimeUnit"></param>
-        private void CalculateSamplingTime(Int32 samplingRange, Decimal samplingPoint, ref String samplingTime, ref String samplingTimeUnit)
+        private void CalculateSamplingTime(Int32 samplingRangeIndex, Decimal samplingPoint, ref String samplingTime, ref String samplingTimeUnit)
         {
             // 算出範囲はサンプリングポイント1をサンプリング時間0sで表示する
-            Decimal timeValue = (Decimal)Data.DataBase.SamplingInterval[samplingRange] * (samplingPoint - 1);
+            Decimal timeValue = (Decimal)Data.DataBase.SamplingInterval[samplingRangeIndex] * (samplingPoint - 1);
 
             // Times under 1000 stay in nanoseconds, larger ones are divided by 1000 into
             // microseconds, and zero is labelled in seconds. With an interval entry of 10, point 1
