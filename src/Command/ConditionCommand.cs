@@ -207,8 +207,8 @@ namespace Command
                                                                     {
                                                                         // Each scope pair, begin and end, is read and
                                                                         // written as a unit, here and for the diff area,
-                                                                        // flutter and Laplacian scopes. The shown code does
-                                                                        // not check that begin is less than or equal to end.
+                                                                        // flutter and Laplacian scopes. Nothing here checks
+                                                                        // that begin is less than or equal to end.
                                                                         conditionCommand.ConditionData.AreaScopeBegin = areaScopeBegin;
                                                                         conditionCommand.ConditionData.AreaScopeEnd = areaScopeEnd;
 

@@ -2020,7 +2020,7 @@ namespace LormeNix
                 this.waveformChart.ChartAreas[0].AxisX.Minimum = 1;
                 // X spans the whole record, from sample 1 to RecordLength. The Y axes are set back
                 // to NaN here and given fixed limits only after the points are in.
-                this.waveformChart.ChartAreas[0].AxisX.Maximum = (double)testData.ConditionData.RecordLength;
+                this.waveformChart.ChartAreas[0].AxisX.Maximum = testData.ConditionData.RecordLength;
                 this.waveformChart.ChartAreas[0].AxisY.Minimum = Double.NaN;
                 this.waveformChart.ChartAreas[0].AxisY.Maximum = Double.NaN;
                 this.waveformChart.ChartAreas[0].AxisY2.Minimum = Double.NaN;

@@ -471,14 +471,14 @@ namespace LormeNix
                                            ref flutterBegin, ref flutterEnd, ref laplacianBegin, ref laplacianEnd))
                 {
                     // 変更が1つでもあったときのみ更新
-                    areaScopeBeginNumericUpDown.Value = (decimal)areaBegin;
-                    areaScopeEndNumericUpDown.Value = (decimal)areaEnd;
-                    diffAreaScopeBeginNumericUpDown.Value = (decimal)diffAreaBegin;
-                    diffAreaScopeEndNumericUpDown.Value = (decimal)diffAreaEnd;
-                    flutterScopeBeginNumericUpDown.Value = (decimal)flutterBegin;
-                    flutterScopeEndNumericUpDown.Value = (decimal)flutterEnd;
-                    laplacianScopeBeginNumericUpDown.Value = (decimal)laplacianBegin;
-                    laplacianScopeEndNumericUpDown.Value = (decimal)laplacianEnd;
+                    areaScopeBeginNumericUpDown.Value = areaBegin;
+                    areaScopeEndNumericUpDown.Value = areaEnd;
+                    diffAreaScopeBeginNumericUpDown.Value = diffAreaBegin;
+                    diffAreaScopeEndNumericUpDown.Value = diffAreaEnd;
+                    flutterScopeBeginNumericUpDown.Value = flutterBegin;
+                    flutterScopeEndNumericUpDown.Value = flutterEnd;
+                    laplacianScopeBeginNumericUpDown.Value = laplacianBegin;
+                    laplacianScopeEndNumericUpDown.Value = laplacianEnd;
                 }
                 // The values are lowered before Maximum is lowered, so no Value ever lies above
                 // its Maximum. Each assignment also raises ValueChanged, which refreshes the
